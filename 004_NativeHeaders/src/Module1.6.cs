@@ -1,0 +1,51 @@
+using System;
+using System.Diagnostics;
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+using System.Reflection;
+using System.Security;
+using Microsoft.VisualC;
+using NativeHeaders;
+using NativeBlocks;
+using NativeRecords;
+
+internal partial class Module1
+{
+	/// <summary>
+	/// Allocation happens only when ut() returns true. The method still returns 1 either way, so
+	/// callers cannot tell whether the buffer exists.
+	/// </summary>
+	[DebuggerStepThrough]
+	internal unsafe static int InitializeNativeBuffer()
+	{
+		bool expected = true;
+		if (ut() == expected)
+		{
+			IntPtr ptr = Marshal.AllocHGlobal(128);
+			AllocatedBuffer = (delegate*<void> *) rr(ptr.ToPointer());
+			// Both fields start at the same address.
+			BufferAlias = AllocatedBuffer;
+			BufferSize = 32u;
+		}
+		return 1;
+	}
+
+	[DebuggerStepThrough]
+	internal static ModuleHandle GetInteropModuleHandle()
+	{
+		return typeof(ᜌ.ᢏ).Module.ModuleHandle;
+	}
+
+	[DebuggerStepThrough]
+	internal unsafe static delegate*<void*> ResolveFunctionPointer(delegate*<void*> method)
+	{
+		IntPtr functionPointer;
+		RuntimeMethodHandle methodHandle;
+		ModuleHandle moduleHandle = GetInteropModuleHandle();
+		// The pointer value is read as a metadata token and resolved inside the module that holds
+		// ᜌ.ᢏ.
+		methodHandle = moduleHandle.ResolveMethodHandle((int)method);
+		functionPointer = methodHandle.GetFunctionPointer();
+		return (delegate*<void*>) functionPointer.ToPointer();
+	}
+}
