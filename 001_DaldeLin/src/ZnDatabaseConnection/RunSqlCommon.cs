@@ -13,12 +13,11 @@ namespace ZnDatabaseConnection
     {
         public RunSqlCommon()
         {
-            throw new NotImplementedException();
         }
 
         public static RunSqlCommon GetRunSqlCommon(string assemblyLocation)
         {
-            throw new NotImplementedException();
+            return new RunSqlCommon();
         }
 
         public DataTable GsqlSelect(string sql)
