@@ -406,7 +406,7 @@ internal partial class Module1
 
     internal static unsafe void FlushRun(Decoding.Tokenizer* tokenizer)
     {
-        AppendRun(tokenizer, (uint)*(int*)((nint)tokenizer + 1456), (Decoding.Mode)*(int*)((nint)tokenizer + 1492));
+        AppendRun(tokenizer, (uint)*(int*)((nint)tokenizer + 1456), (Decoding.Mode)(*(int*)((nint)tokenizer + 1492)));
     }
 
     internal static unsafe void AdvanceLine(Decoding.Tokenizer* tokenizer)

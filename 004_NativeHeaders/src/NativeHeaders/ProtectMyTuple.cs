@@ -35,7 +35,7 @@ namespace NativeBlocks
 	/// must not be changed here.
 	/// </summary>
 	[StructLayout(LayoutKind.Sequential, Size = 848), UnsafeValueType, NativeCppClass, MiscellaneousBits(64), DebugInfoInPDB]
-	internal struct NativeBlock
+	internal partial struct NativeBlock
 	{
 		[StructLayout(LayoutKind.Sequential, Size = 4), CLSCompliant(false), NativeCppClass, MiscellaneousBits(65), DebugInfoInPDB]
 		public struct NativeToken
