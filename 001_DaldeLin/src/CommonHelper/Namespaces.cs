@@ -1,0 +1,2 @@
+// A namespace a screen imports without using a type from it.
+namespace DaldeLin.CommonHelper { }

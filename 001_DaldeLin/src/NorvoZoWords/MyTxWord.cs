@@ -1,0 +1,6 @@
+using System.Windows.Forms;
+
+namespace NorvoZoWords
+{
+    public class MyTxWord : UserControl { }
+}

@@ -1,0 +1,6 @@
+using System.Windows.Forms;
+
+namespace ZnCommon.TiWenDan
+{
+    public class TiWenDan : UserControl { }
+}

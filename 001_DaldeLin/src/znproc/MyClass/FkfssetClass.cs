@@ -1,0 +1,4 @@
+namespace znproc.MyClass
+{
+    public class FkfssetClass { }
+}

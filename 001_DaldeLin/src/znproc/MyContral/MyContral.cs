@@ -1,0 +1,7 @@
+using System.Windows.Forms;
+
+namespace znproc.MyContral
+{
+    public class MyTabControl : TabControl { }
+    public class MyTree : TreeView { }
+}
