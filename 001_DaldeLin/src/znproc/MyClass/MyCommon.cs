@@ -1,29 +1,45 @@
-using System;
 using System.Data;
+using System.Media;
 using System.Windows.Forms;
+using ZnDatabaseConnection;
 
 namespace znproc.MyClass
 {
     public class MyCommon
     {
+        /// <summary>
+        /// The table's rows with its columns and primary key, as unchanged rows ready to edit and
+        /// hand to RunSqlCommon.SqLupdate.
+        /// </summary>
         public DataTable GetTableSchema(string table)
         {
-            throw new NotImplementedException();
+            var runsqlcommon = new RunSqlCommon();
+            try
+            {
+                return runsqlcommon.GsqlSelect($"select * from [{table}]");
+            }
+            finally
+            {
+                runsqlcommon.Close();
+            }
         }
 
+        /// <summary>
+        /// A value the grid cannot show or take is reported on its row instead of in a dialog.
+        /// </summary>
         public void MyDataGridView_DataError(object sender, DataGridViewDataErrorEventArgs e)
         {
-            throw new NotImplementedException();
+            if (e.RowIndex >= 0) ((DataGridView)sender).Rows[e.RowIndex].ErrorText = e.Exception.Message;
         }
 
         public void BeepOk()
         {
-            throw new NotImplementedException();
+            SystemSounds.Asterisk.Play();
         }
 
         public void BeepError()
         {
-            throw new NotImplementedException();
+            SystemSounds.Hand.Play();
         }
     }
 }
