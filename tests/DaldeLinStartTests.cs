@@ -23,14 +23,24 @@ public class DaldeLinStartTests
     [MemberData(nameof(Screens))]
     public void EveryScreenOpensFromTheStart(string screen)
     {
-        using (Form form = Program.Start(screen, "0001"))
+        // FrmMkhDictEdit's key is the 编码 of a dictionary row, the others' a case.
+        string key = screen == "FrmMkhDictEdit" ? "01" : "0001";
+        using (Form form = Program.Start(screen, key))
         {
             form.Show();
             Application.DoEvents();
             Assert.True(form.Visible);
-            Assert.Equal("0001", PublicVar.StrCaseNo);
+            Assert.Equal(key, PublicVar.StrCaseNo);
             form.Close();
         }
+    }
+
+    [Theory]
+    [InlineData("FrmMkhDictEdit", "77")]
+    [InlineData("FrmB病案首页", "7777")]
+    public void AKeyWithoutItsRowIsRefused(string screen, string key)
+    {
+        Assert.Throws<ArgumentException>(() => Program.Start(screen, key));
     }
 
     [Fact]

@@ -1,9 +1,14 @@
 using System;
 using System.Configuration;
+using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using DaldeLin.FrmBl;
+using DaldeLin.FrmMkhdzbl;
+using DaldeLin.Frm病历管理;
 using SignIn;
 using ZnCommon.MyClass;
+using znproc.MyClass;
 using ZnybInhGarriVan.MyFrm;
 
 namespace DaldeLin
@@ -42,17 +47,38 @@ namespace DaldeLin
         {
             UserSignIn.SignIn();
             PublicVar.StrCaseNo = key;
-            return CreateScreen(screen);
+            return CreateScreen(screen, key);
         }
 
-        public static Form CreateScreen(string screen)
+        /// <summary>
+        /// The screens that take arguments get them from the key: FrmBlMain the case, FrmMkhDictEdit
+        /// the 编码 of its dictionary row (a new row without a key), FrmB病案首页 the case's 病案号.
+        /// </summary>
+        public static Form CreateScreen(string screen, string key = null)
         {
+            switch (screen)
+            {
+                case nameof(FrmBlMain):
+                    return new FrmBlMain(key);
+                case nameof(FrmMkhDictEdit):
+                    var dict = new MyCommon().GetTableSchema("tb_MkhDict");
+                    return key == null
+                        ? new FrmMkhDictEdit("字典新增", dict.NewRow(), "A")
+                        : new FrmMkhDictEdit("字典修改", Row(dict, "tb_MkhDict", key), "E");
+                case nameof(FrmB病案首页):
+                    return new FrmB病案首页(Row(new MyCommon().GetTableSchema("tb_blfzxx1"), "tb_blfzxx1", key));
+            }
             Type type = new[] { typeof(Program).Assembly, typeof(Frm5_1住院医保结算管理).Assembly }
                 .SelectMany(a => a.GetTypes())
                 .FirstOrDefault(t => t.Name == screen && typeof(Form).IsAssignableFrom(t));
             if (type == null)
                 throw new ArgumentException($"No screen named {screen}.");
             return (Form)Activator.CreateInstance(type);
+        }
+
+        private static DataRow Row(DataTable dt, string table, string key)
+        {
+            return dt.Rows.Find(key) ?? throw new ArgumentException($"No row of {table} has the key '{key}'.");
         }
     }
 }

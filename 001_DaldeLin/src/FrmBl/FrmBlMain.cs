@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Data;
+using System.Reflection;
 using System.Windows.Forms;
 using NorvoZoWords;
 using ZnCommon.MyClass;
@@ -65,6 +66,50 @@ public class FrmBlMain : Form
     private MyTxWord myTxWord1;
     private Button B本医师;
     private Button B全部;
+
+    public FrmBlMain(string strZyh)
+    {
+        this.strZyh = strZyh;
+        _runsqlcommon = RunSqlCommon.GetRunSqlCommon(Assembly.GetExecutingAssembly().Location);
+        InitializeComponent();
+    }
+
+    private void InitializeComponent()
+    {
+        this.bar1 = new System.Windows.Forms.ToolStrip();
+        this.toolStripButton1 = new System.Windows.Forms.ToolStripButton();
+        this.bar1.SuspendLayout();
+        this.SuspendLayout();
+        // 
+        // bar1
+        // 
+        this.bar1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+        this.toolStripButton1});
+        this.bar1.Location = new System.Drawing.Point(0, 0);
+        this.bar1.Name = "bar1";
+        this.bar1.Size = new System.Drawing.Size(800, 25);
+        this.bar1.TabIndex = 0;
+        // 
+        // toolStripButton1
+        // 
+        this.toolStripButton1.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+        this.toolStripButton1.Name = "toolStripButton1";
+        this.toolStripButton1.Size = new System.Drawing.Size(60, 22);
+        this.toolStripButton1.Text = "病程质控";
+        this.toolStripButton1.Click += new System.EventHandler(this.toolStripButton1_Click);
+        // 
+        // FrmBlMain
+        // 
+        this.ClientSize = new System.Drawing.Size(800, 450);
+        this.Controls.Add(this.bar1);
+        this.Name = "FrmBlMain";
+        this.Text = "病历书写";
+        this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FrmBlMain_FormClosed);
+        this.bar1.ResumeLayout(false);
+        this.bar1.PerformLayout();
+        this.ResumeLayout(false);
+        this.PerformLayout();
+    }
 
     private void toolStripButton1_Click(object sender, EventArgs e)
     {
