@@ -12,11 +12,10 @@ using ZnybInhGarriVan.MyFrm;
 
 public class DaldeLinStartTests
 {
-    // Frm费用设置 needs its resources file and the database helper's bodies, which come later.
     public static IEnumerable<object[]> Screens() =>
         new[] { typeof(Program).Assembly, typeof(Frm5_1住院医保结算管理).Assembly }
             .SelectMany(a => a.GetTypes())
-            .Where(t => typeof(Form).IsAssignableFrom(t) && t.Name != "Frm费用设置")
+            .Where(t => typeof(Form).IsAssignableFrom(t))
             .Select(t => new object[] { t.Name });
 
     [Theory]
