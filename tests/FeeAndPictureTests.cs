@@ -15,23 +15,9 @@ using znproc.MyClass;
 public class FeeAndPictureTests
 {
     // Clicks 保存 and answers the message box it shows, if any: the box's text, or null.
-    private static string Save(Form form)
-    {
-        string text = null;
-        var timer = new Timer { Interval = 100 };
-        timer.Tick += (s, e) =>
-        {
-            var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
-            if (box == null) return;
-            timer.Stop();
-            text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
-            box.Close();
-        };
-        timer.Start();
-        form.Controls.OfType<ToolStrip>().Single().Items.Cast<ToolStripItem>().Single(i => i.Text == "保存").PerformClick();
-        timer.Dispose();
-        return text;
-    }
+    private static string Save(Form form) =>
+        MessageBoxes.Message(MessageBoxes.Answer(() =>
+            form.Controls.OfType<ToolStrip>().Single().Items.Cast<ToolStripItem>().Single(i => i.Text == "保存").PerformClick()));
 
     // Picks a value in a drop-down cell, as a user does, and saves without leaving the row.
     [Fact]

@@ -82,21 +82,9 @@ public class ScreenTests
         {
             form.Show();
             Find<MyTextBox>(form, "T编码").Text = "01";
-            string shown = null;
-            // Closes the message box the save opens, keeping its caption.
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
-                {
-                    shown = box.Text;
-                    box.Close();
-                }
-            };
-            timer.Start();
-            Find<Button>(form, "B保存").PerformClick();
-            timer.Dispose();
-            Assert.Equal("提示", shown);
+            var shown = MessageBoxes.Answer(() => Find<Button>(form, "B保存").PerformClick());
+            Assert.Equal("提示", shown.Text);
+            Assert.Equal("保存错误", MessageBoxes.Message(shown));
             Assert.True(form.Visible);
         }
     }
