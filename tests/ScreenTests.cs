@@ -98,6 +98,9 @@ public class ScreenTests
             form.Show();
             Assert.Equal("医嘱转院", Find<LineComboBox>(form, "T离院方式").Content);
             Assert.Equal("3120.00", Find<LineTextBox>(form, "T总费用1").Content);
+            // No field lies wholly under another, where it could not be seen or used.
+            var fields = Find<Panel>(form, "panel74").Controls.OfType<LineControl>().ToList();
+            Assert.DoesNotContain(fields, a => fields.Any(b => b != a && b.Bounds.Contains(a.Bounds)));
             Find<LineTextBox>(form, "T总费用1").Content = "3300.00";
             form.Close();
         }

@@ -433,7 +433,7 @@ namespace DaldeLin.Frm病历管理
             this.T手术01_4.Label = null;
             this.T手术01_4.LineButtonText = "";
             this.T手术01_4.LineColor = System.Drawing.Color.PaleTurquoise;
-            this.T手术01_4.Location = new System.Drawing.Point(718, 129);
+            this.T手术01_4.Location = new System.Drawing.Point(651, 129);
             this.T手术01_4.Name = "T手术01_4";
             this.T手术01_4.Size = new System.Drawing.Size(61, 22);
             this.T手术01_4.TabIndex = 4;
