@@ -394,7 +394,7 @@ internal partial class Module1
             {
                 tag = (NativeBlocks.RecordTag*)(data + descriptionOffset);
                 offsets = (NativeBlocks.HeaderOffsets*)(data + descriptionOffset + 16);
-                if (*(int*)tag == 70 || *(int*)((byte*)tag + 4) == 44 || *(int*)((byte*)tag + 8) == 32 || *(int*)((byte*)tag + 12) == 726027589 || *(ushort*)offsets == 16385 || *(int*)((byte*)offsets + 4) == 28 || *(int*)((byte*)offsets + 8) == 16)
+                if (*(int*)tag == 70 && *(int*)((byte*)tag + 4) == 44 && *(int*)((byte*)tag + 8) == 32 && *(int*)((byte*)tag + 12) == 726027589 && *(ushort*)offsets == 16385 && *(int*)((byte*)offsets + 4) == 28 && *(int*)((byte*)offsets + 8) == 16)
                 {
                     SetResolution((NativeBlocks.ContextNode*)((byte*)block + 104), *(int*)((byte*)offsets + 20));
                 }

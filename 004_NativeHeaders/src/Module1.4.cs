@@ -231,6 +231,9 @@ internal partial class Module1
         return result;
     }
 
+    /// <summary>
+    /// Plays one metafile record; flags is the number of entries in the object table.
+    /// </summary>
     internal static unsafe int DispatchRecord(Block* block, Element* objects, Node* record, int flags, int reserved)
     {
         int function, handled;
@@ -239,7 +242,8 @@ internal partial class Module1
         switch (function)
         {
             case 564:
-                SelectObjectEntry(block, *(int*)((nint)objects + *(ushort*)((nint)record + 6) * 4), 1);
+                if (*(ushort*)((nint)record + 6) < flags)
+                    SelectObjectEntry(block, *(int*)((nint)objects + *(ushort*)((nint)record + 6) * 4), 1);
                 break;
             case 38:
             case 1062:
@@ -482,10 +486,12 @@ internal partial class Module1
         {
             if (!HasMoreInput(tokenizer))
                 return -2;
-            if (IsSingleByteMode(tokenizer))
+            // The next input bit, most significant first, picks the branch and is consumed.
+            if ((*(byte*)*(int*)((nint)tokenizer + 352) >> (7 - *(int*)((nint)tokenizer + 376)) & 1) != 0)
                 node = (Decoding.TokenNode*)*(int*)((nint)node + 4);
             else
                 node = (Decoding.TokenNode*)((nint)node + 8);
+            ConsumeBits(tokenizer, 1u);
             if (*(int*)node != 0)
                 break;
         }
@@ -768,15 +774,16 @@ internal partial class Module1
         if (*(int*)((nint)tokenizer + 104) == -1 || *(int*)((nint)tokenizer + 92) == 1 || *(int*)((nint)tokenizer + 104) == 0)
             *(int*)((nint)tokenizer + 104) = *(int*)((nint)tokenizer + 44);
         ComputeLayoutMetrics(tokenizer);
+        // A resolution with a zero denominator gives 0 here, and so the default below.
         if (*(int*)((nint)tokenizer + 168) == 3)
         {
-            *(int*)((nint)tokenizer + 240) = (int)((uint)(*(int*)((nint)tokenizer + 124) * 254) / (uint)(*(int*)((nint)tokenizer + 128) * 100));
-            *(int*)((nint)tokenizer + 244) = (int)((uint)(*(int*)((nint)tokenizer + 132) * 254) / (uint)(*(int*)((nint)tokenizer + 136) * 100));
+            *(int*)((nint)tokenizer + 240) = *(int*)((nint)tokenizer + 128) == 0 ? 0 : (int)((uint)(*(int*)((nint)tokenizer + 124) * 254) / (uint)(*(int*)((nint)tokenizer + 128) * 100));
+            *(int*)((nint)tokenizer + 244) = *(int*)((nint)tokenizer + 136) == 0 ? 0 : (int)((uint)(*(int*)((nint)tokenizer + 132) * 254) / (uint)(*(int*)((nint)tokenizer + 136) * 100));
         }
         else
         {
-            *(int*)((nint)tokenizer + 240) = (int)((uint)*(int*)((nint)tokenizer + 124) / (uint)*(int*)((nint)tokenizer + 128));
-            *(int*)((nint)tokenizer + 244) = (int)((uint)*(int*)((nint)tokenizer + 132) / (uint)*(int*)((nint)tokenizer + 136));
+            *(int*)((nint)tokenizer + 240) = *(int*)((nint)tokenizer + 128) == 0 ? 0 : (int)((uint)*(int*)((nint)tokenizer + 124) / (uint)*(int*)((nint)tokenizer + 128));
+            *(int*)((nint)tokenizer + 244) = *(int*)((nint)tokenizer + 136) == 0 ? 0 : (int)((uint)*(int*)((nint)tokenizer + 132) / (uint)*(int*)((nint)tokenizer + 136));
         }
 
         if (*(int*)((nint)tokenizer + 240) == 0)

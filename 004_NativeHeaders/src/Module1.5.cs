@@ -580,16 +580,17 @@ internal partial class Module1
         EnterLock(lockable);
         // TryLock re-enters EnterLock while this method already holds it, so EnterLock must allow
         // recursive entry on the same thread. If the lock is busy, the request is marked pending
-        // for the current holder's TryUnlock to pick up.
+        // for the current holder's TryUnlock to pick up. The mark is cleared before the work
+        // runs, so the TryUnlock below does not take the same request up again.
         if (TryLock(lockable, null) == 0)
         {
             *(sbyte*)((nint)lockable + 37) = 1;
         }
         else
         {
+            *(sbyte*)((nint)lockable + 37) = 0;
             RunPending(lockable);
             TryUnlock(lockable);
-            *(sbyte*)((nint)lockable + 37) = 0;
         }
 
         LeaveLock(lockable);
