@@ -4,7 +4,7 @@ using NorvoZo.Drawing;
 
 namespace ShapeBridge
 {
-	// the change bracket of a drawing (ZalsaRia.pᜒ). Shape raises no PropertyChanged itself,
+	// the change bracket of a drawing (ZalsaRia.Changes). Shape raises no PropertyChanged itself,
 	// so hq() compares each shape's public values with those it published last time.
 	// ho() and hq() do not come in pairs: ho() only makes sure a baseline exists, and
 	// hq() publishes what changed since the last hq(), however often it runs.
@@ -20,7 +20,7 @@ namespace ShapeBridge
 
 		internal void ho()
 		{
-			foreach (Shape shape in drawing.pᜓ)
+			foreach (Shape shape in drawing.Shapes)
 			{
 				if (!published.ContainsKey(shape))
 					published[shape] = new ShapeValues(shape);

@@ -23,7 +23,7 @@ namespace ShapeBridge
 			writer.WriteAttributeString("ScaleFactor", XmlConvert.ToString(scaleFactor));
 			writer.WriteAttributeString("Resolution", XmlConvert.ToString(resolution));
 
-			foreach (Shape shape in drawing.pᜓ)
+			foreach (Shape shape in drawing.Shapes)
 			{
 				shape.SaveState();
 

@@ -155,9 +155,9 @@ namespace NorvoZo.Drawing
                 {   
                     if (this.m_bIsReady == true)
                     {
-                        this.m_bExportCanFitToCanvas = this.m_drwDrawing.pᜏ;
+                        this.m_bExportCanFitToCanvas = this.m_drwDrawing.CanFitToCanvas;
                         this.m_geData.ᜀ(ShapeEditor.EditAction.Angle);
-                        this.m_drwDrawing.pᜏ = this.m_bExportCanFitToCanvas;
+                        this.m_drwDrawing.CanFitToCanvas = this.m_bExportCanFitToCanvas;
 
                         this.m_geRenderer.ᜀ(1, 1);
 
@@ -198,7 +198,7 @@ namespace NorvoZo.Drawing
                         this.HandleAutoSizeProperty();
 
                         if (this.m_bSelected == true)
-                            this.m_drwDrawing.je();
+                            this.m_drwDrawing.Repaint();
                     }
                 }
             }
@@ -257,8 +257,8 @@ namespace NorvoZo.Drawing
             {
                 if (this.m_bIsReady == true)
                 {
-                    this.m_drwDrawing.pᜒ.ᜃ();
-                    this.m_drwDrawing.pᜒ.hq(p_bFireShapePreUpdateRequired, p_bReposition, p_bFireDocumentUpdateNotification, p_bFireShapeUpdateFinished, p_bSkipFitCalculation);
+                    this.m_drwDrawing.Changes.ᜃ();
+                    this.m_drwDrawing.Changes.hq(p_bFireShapePreUpdateRequired, p_bReposition, p_bFireDocumentUpdateNotification, p_bFireShapeUpdateFinished, p_bSkipFitCalculation);
                 }
             }
         }
@@ -277,12 +277,12 @@ namespace NorvoZo.Drawing
             {
                 if (this.m_bIsReady == true)
                 {
-                    this.m_drwDrawing.pᜒ.ᜄ();
+                    this.m_drwDrawing.Changes.ᜄ();
 
                     if (this.m_bSelected == true)
-                        this.m_drwDrawing.je();
+                        this.m_drwDrawing.Repaint();
 
-                    this.m_drwDrawing.pᜒ.hq(p_bFireShapePreUpdateRequired, p_bReposition, p_bFireDocumentUpdateNotification, p_bFireShapeUpdateFinished, p_bSkipFitCalculation);
+                    this.m_drwDrawing.Changes.hq(p_bFireShapePreUpdateRequired, p_bReposition, p_bFireDocumentUpdateNotification, p_bFireShapeUpdateFinished, p_bSkipFitCalculation);
                 }
             }
         }   
@@ -352,14 +352,14 @@ namespace NorvoZo.Drawing
         {
             if (this.m_bIsReady && m_geData.pᜉ)
             {
-                this.m_drwDrawing.pᜒ.ho();
+                this.m_drwDrawing.Changes.ho();
 
                 m_geData.ᜀ(m_geData.pᜊ, true, ShapeEditor.EditAction.FitToCanvas, false);
                 
-                m_drwDrawing.jf();
-                m_drwDrawing.je();
+                m_drwDrawing.UpdateLayout();
+                m_drwDrawing.Repaint();
 
-                m_drwDrawing.pᜒ.hq(true, false, true, false, false);
+                m_drwDrawing.Changes.hq(true, false, true, false, false);
             }
         }
 
@@ -379,8 +379,8 @@ namespace NorvoZo.Drawing
             {
                 this.m_geData.ᜀ(m_geData.pᜊ, true, ShapeEditor.EditAction.FitToCanvas, false);
 
-                this.m_drwDrawing.jf();
-                this.m_drwDrawing.je();
+                this.m_drwDrawing.UpdateLayout();
+                this.m_drwDrawing.Repaint();
             }
         }
 
@@ -433,25 +433,25 @@ namespace NorvoZo.Drawing
 
         private void Update(bool p_bFireShapePreUpdateRequired, bool p_bReposition, bool p_bFireDocumentUpdateNotification, bool p_bFireShapeUpdateFinished, bool p_bSkipFitCalculation)
         {
-            this.m_drwDrawing.iu();
+            this.m_drwDrawing.ResetImage();
 
-            this.m_drwDrawing.jf();
-            this.m_drwDrawing.je();
+            this.m_drwDrawing.UpdateLayout();
+            this.m_drwDrawing.Repaint();
 
-            this.m_drwDrawing.pᜒ.hq(p_bFireShapePreUpdateRequired, p_bReposition, p_bFireDocumentUpdateNotification, p_bFireShapeUpdateFinished, p_bSkipFitCalculation);
+            this.m_drwDrawing.Changes.hq(p_bFireShapePreUpdateRequired, p_bReposition, p_bFireDocumentUpdateNotification, p_bFireShapeUpdateFinished, p_bSkipFitCalculation);
         }
 
         private void HandleAutoSizeProperty()
         {
             if (this.m_bAutoSize == true)
             {
-                if (this.m_drwDrawing.pᜏ == true && this.m_drwDrawing.pᜓ.Count == 1 && this.m_geData.pᜉ == false && this.m_drwDrawing.pᜎ == 0)
-                    this.m_drwDrawing.pᜏ = false;
+                if (this.m_drwDrawing.CanFitToCanvas == true && this.m_drwDrawing.Shapes.Count == 1 && this.m_geData.pᜉ == false && this.m_drwDrawing.AutoSizeLockCount == 0)
+                    this.m_drwDrawing.CanFitToCanvas = false;
             }
             else
             {
-                if (this.m_drwDrawing.pᜏ == false)
-                    this.m_drwDrawing.pᜏ = true;
+                if (this.m_drwDrawing.CanFitToCanvas == false)
+                    this.m_drwDrawing.CanFitToCanvas = true;
             }
         }
 
@@ -467,7 +467,7 @@ namespace NorvoZo.Drawing
             set
             {   
                 if (this.m_bIsReady == true)
-                    this.m_drwDrawing.pᜒ.ho();
+                    this.m_drwDrawing.Changes.ho();
 
                 int iValue = value;
 
@@ -477,7 +477,7 @@ namespace NorvoZo.Drawing
                 this.NormalizedAngle = iValue;
 
                 if (this.m_bIsReady == true)
-                    this.m_drwDrawing.pᜒ.hq(true, false, true, true, false);
+                    this.m_drwDrawing.Changes.hq(true, false, true, true, false);
             }
         }
 
@@ -492,7 +492,7 @@ namespace NorvoZo.Drawing
             set
             {
                 if (this.m_bIsReady == true)
-                    this.m_drwDrawing.pᜒ.ho();
+                    this.m_drwDrawing.Changes.ho();
 
                 if (m_bAutoSize != (m_bAutoSize = value))
                 {
@@ -503,9 +503,9 @@ namespace NorvoZo.Drawing
                         this.HandleAutoSizeProperty();
                   
                         if (this.m_bSelected == true)
-                            this.m_drwDrawing.je();
+                            this.m_drwDrawing.Repaint();
 
-                        this.m_drwDrawing.pᜒ.hq(true, false, true, true, false);
+                        this.m_drwDrawing.Changes.hq(true, false, true, true, false);
                     }
                 }
             }
@@ -526,7 +526,7 @@ namespace NorvoZo.Drawing
                 
                 if (this.m_bIsReady == true)
                 {
-                    this.m_drwDrawing.pᜒ.ho();
+                    this.m_drwDrawing.Changes.ho();
 
                     if (this.m_geData.ᜀ(new RectangleD(value.X, value.Y, value.Width, value.Height, false), true, ShapeEditor.EditAction.Constraints, false) == true)
                         this.Update(true, false, true, true, false);
@@ -557,7 +557,7 @@ namespace NorvoZo.Drawing
             set
             {   
                 if (this.m_bIsReady == true)
-                    this.m_drwDrawing.pᜒ.ho();
+                    this.m_drwDrawing.Changes.ho();
 
                 this.ApplyFlip(value, true, false, true, true, false);                
             }
@@ -609,7 +609,7 @@ namespace NorvoZo.Drawing
                 
                 if (this.m_bIsReady == true)
                 {
-                    this.m_drwDrawing.pᜒ.ho();
+                    this.m_drwDrawing.Changes.ho();
 
                     if (this.m_geData.ᜀ(new Vertex(value.X, value.Y, false), true, ShapeEditor.EditAction.Constraints, false) == true)
                         this.Update(true, false, true, true, false);
@@ -631,7 +631,7 @@ namespace NorvoZo.Drawing
             set
             {
                 if (this.m_bIsReady == true)
-                    this.m_drwDrawing.pᜒ.ho();
+                    this.m_drwDrawing.Changes.ho();
 
                 this.ApplyMovable(value, true, false, true, true, false);
             }
@@ -663,7 +663,7 @@ namespace NorvoZo.Drawing
             set
             {
                 if (this.m_bIsReady == true)
-                    this.m_drwDrawing.pᜒ.ho();
+                    this.m_drwDrawing.Changes.ho();
 
                 this.ApplySizable(value, true, false, true, true, false);
             }
@@ -686,7 +686,7 @@ namespace NorvoZo.Drawing
                 
                 if (this.m_bIsReady == true)
                 {
-                    this.m_drwDrawing.pᜒ.ho();
+                    this.m_drwDrawing.Changes.ho();
 
                     if (this.m_geData.ᜀ(new SizeD(value.Width, value.Height, false), ShapeEditor.EditAction.Constraints) == true)
                         this.Update(true, false, true, true, false);
@@ -708,7 +708,7 @@ namespace NorvoZo.Drawing
             set
             {
                 if (this.m_bIsReady == true)
-                    this.m_drwDrawing.pᜒ.ho();
+                    this.m_drwDrawing.Changes.ho();
 
                 bool bHasTypeChanged = (this.m_enmType != value) || (this.m_geRenderer.pᜃ == null);
 
@@ -721,7 +721,7 @@ namespace NorvoZo.Drawing
                     
                     if (this.m_bIsReady == true)
                     {
-                        this.m_geRenderer.pᜃ = this.m_drwDrawing.ᜀ(this, m_enmType);
+                        this.m_geRenderer.pᜃ = this.m_drwDrawing.CreateGeometry(this, m_enmType);
 
                         this.m_geRenderer.pᜃ.ᜀ();
 
@@ -759,14 +759,14 @@ namespace NorvoZo.Drawing
                 set
                 {
                     if (this.m_shShape.Drawing != null)
-                        this.m_shShape.Drawing.pᜒ.ho();
+                        this.m_shShape.Drawing.Changes.ho();
 
                     if (m_colColor != (m_colColor = value))
                     {
                         if (this.m_shShape.Drawing != null)
                         {
-                            this.m_shShape.Drawing.je();
-                            this.m_shShape.Drawing.pᜒ.hq(true, false, true, true, false);
+                            this.m_shShape.Drawing.Repaint();
+                            this.m_shShape.Drawing.Changes.hq(true, false, true, true, false);
                         }
                     }
                 }
@@ -819,14 +819,14 @@ namespace NorvoZo.Drawing
                 set
                 {
                     if (this.m_shShape.Drawing != null)
-                        this.m_shShape.Drawing.pᜒ.ho();
+                        this.m_shShape.Drawing.Changes.ho();
 
                     if (this.m_colColor != (this.m_colColor = value))
                     {
                         if (this.m_shShape.Drawing != null)
                         {
-                            this.m_shShape.Drawing.je();
-                            this.m_shShape.Drawing.pᜒ.hq(true, false, true, true, false);
+                            this.m_shShape.Drawing.Repaint();
+                            this.m_shShape.Drawing.Changes.hq(true, false, true, true, false);
                         }
                     }
                 }
@@ -843,7 +843,7 @@ namespace NorvoZo.Drawing
                 set
                 {
                     if (this.m_shShape.Drawing != null)
-                        this.m_shShape.Drawing.pᜒ.ho();
+                        this.m_shShape.Drawing.Changes.ho();
 
                     if (this.m_iWidth != (this.m_iWidth = value))
                     {
@@ -851,10 +851,10 @@ namespace NorvoZo.Drawing
                         {
                             this.m_shShape.Editor.ᜀ(ShapeEditor.EditAction.OutlineWidth);
 
-                            this.m_shShape.Drawing.je();
-                            this.m_shShape.Drawing.pᜒ.hq(true, false, true, true, false);
+                            this.m_shShape.Drawing.Repaint();
+                            this.m_shShape.Drawing.Changes.hq(true, false, true, true, false);
 
-                            this.m_shShape.Drawing.iu();
+                            this.m_shShape.Drawing.ResetImage();
                         }
                     }
                 }

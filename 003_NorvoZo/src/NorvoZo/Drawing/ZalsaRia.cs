@@ -27,7 +27,7 @@ namespace NorvoZo.Drawing
         private UndoHistory m_uhHistory = null;
         private byte[] m_bytCurrentSnapshot = null;
         private bool m_bRestoring = false;
-        private bool m_bFlag = true;
+        private bool m_bCanFitToCanvas = true;
 
         /// <summary>Initializes a new instance of the <see cref="T:NorvoZo.Drawing.ZalsaRia" /> class.</summary>
         /// <param name="canvasSize">Size of the canvas.</param>
@@ -53,8 +53,8 @@ namespace NorvoZo.Drawing
             shape.Index = m_lstShapes.Count - 1;
             shape.Attach(this, true);
 
-            this.jf();
-            this.je();
+            this.UpdateLayout();
+            this.Repaint();
 
             m_ctChanges.hq(true, false, true, true, false);
         }
@@ -85,26 +85,26 @@ namespace NorvoZo.Drawing
             return m_uhHistory.Redo();
         }
 
-        // a drawing-wide flag that starts true; the AutoSize handling of Shape clears and sets it
-        internal bool pᜏ
+        // whether the drawing can be fitted to the canvas: starts true; the AutoSize handling of Shape clears and sets it
+        internal bool CanFitToCanvas
         {
-            get { return m_bFlag; }
-            set { m_bFlag = value; }
+            get { return m_bCanFitToCanvas; }
+            set { m_bCanFitToCanvas = value; }
         }
 
         // tested for 0 by the AutoSize handling of Shape; nothing in this library makes it other than 0
-        internal int pᜎ
+        internal int AutoSizeLockCount
         {
             get { return 0; }
         }
 
-        internal ChangeTracker pᜒ
+        internal ChangeTracker Changes
         {
             get { return m_ctChanges; }
         }
 
         // the shapes of the drawing in index order
-        internal List<Shape> pᜓ
+        internal List<Shape> Shapes
         {
             get { return m_lstShapes; }
         }
@@ -135,22 +135,22 @@ namespace NorvoZo.Drawing
         }
 
         // repaint and dropping a rendered image are a host control's work; the drawing has none
-        internal void je()
+        internal void Repaint()
         {
         }
 
-        internal void iu()
+        internal void ResetImage()
         {
         }
 
         // lays the shapes out again: each rotates and flips about the centre of its bounds
-        internal void jf()
+        internal void UpdateLayout()
         {
             foreach (Shape shape in m_lstShapes)
                 shape.Transform.ᜀ(1, 1);
         }
 
-        internal ShapeGeometry ᜀ(Shape p_shShape, ShapeType p_enmType)
+        internal ShapeGeometry CreateGeometry(Shape p_shShape, ShapeType p_enmType)
         {
             return new ShapeGeometry(p_enmType);
         }
@@ -202,8 +202,8 @@ namespace NorvoZo.Drawing
             m_bytCurrentSnapshot = p_msSnapshot.ToArray();
             m_bRestoring = false;
 
-            this.jf();
-            this.je();
+            this.UpdateLayout();
+            this.Repaint();
 
             m_ctChanges.Publish();
         }
