@@ -5,9 +5,9 @@ using NorvoZo.Drawing;
 namespace ShapeBridge
 {
 	// the change bracket of a drawing (ZalsaRia.Changes). Shape raises no PropertyChanged itself,
-	// so hq() compares each shape's public values with those it published last time.
-	// ho() and hq() do not come in pairs: ho() only makes sure a baseline exists, and
-	// hq() publishes what changed since the last hq(), however often it runs.
+	// so EndChange() compares each shape's public values with those it published last time.
+	// BeginChange() and EndChange() do not come in pairs: BeginChange() only makes sure a baseline
+	// exists, and EndChange() publishes what changed since the last EndChange(), however often it runs.
 	internal class ChangeTracker
 	{
 		private ZalsaRia drawing;
@@ -18,7 +18,7 @@ namespace ShapeBridge
 			this.drawing = drawing;
 		}
 
-		internal void ho()
+		internal void BeginChange()
 		{
 			foreach (Shape shape in drawing.Shapes)
 			{
@@ -27,7 +27,7 @@ namespace ShapeBridge
 			}
 		}
 
-		internal void hq(bool firePreUpdateRequired, bool reposition, bool fireDocumentUpdateNotification, bool fireShapeUpdateFinished, bool skipFitCalculation)
+		internal void EndChange(bool firePreUpdateRequired, bool reposition, bool fireDocumentUpdateNotification, bool fireShapeUpdateFinished, bool skipFitCalculation)
 		{
 			if (drawing.IsRestoring)
 				return;
@@ -39,11 +39,11 @@ namespace ShapeBridge
 		}
 
 		// Movable or Sizable changed: only the grips a host control draws depend on them
-		internal void ᜃ()
+		internal void OnMovableChanged()
 		{
 		}
 
-		internal void ᜄ()
+		internal void OnSizableChanged()
 		{
 		}
 

@@ -257,8 +257,8 @@ namespace NorvoZo.Drawing
             {
                 if (this.m_bIsReady == true)
                 {
-                    this.m_drwDrawing.Changes.ᜃ();
-                    this.m_drwDrawing.Changes.hq(p_bFireShapePreUpdateRequired, p_bReposition, p_bFireDocumentUpdateNotification, p_bFireShapeUpdateFinished, p_bSkipFitCalculation);
+                    this.m_drwDrawing.Changes.OnMovableChanged();
+                    this.m_drwDrawing.Changes.EndChange(p_bFireShapePreUpdateRequired, p_bReposition, p_bFireDocumentUpdateNotification, p_bFireShapeUpdateFinished, p_bSkipFitCalculation);
                 }
             }
         }
@@ -277,12 +277,12 @@ namespace NorvoZo.Drawing
             {
                 if (this.m_bIsReady == true)
                 {
-                    this.m_drwDrawing.Changes.ᜄ();
+                    this.m_drwDrawing.Changes.OnSizableChanged();
 
                     if (this.m_bSelected == true)
                         this.m_drwDrawing.Repaint();
 
-                    this.m_drwDrawing.Changes.hq(p_bFireShapePreUpdateRequired, p_bReposition, p_bFireDocumentUpdateNotification, p_bFireShapeUpdateFinished, p_bSkipFitCalculation);
+                    this.m_drwDrawing.Changes.EndChange(p_bFireShapePreUpdateRequired, p_bReposition, p_bFireDocumentUpdateNotification, p_bFireShapeUpdateFinished, p_bSkipFitCalculation);
                 }
             }
         }   
@@ -352,14 +352,14 @@ namespace NorvoZo.Drawing
         {
             if (this.m_bIsReady && m_geData.pᜉ)
             {
-                this.m_drwDrawing.Changes.ho();
+                this.m_drwDrawing.Changes.BeginChange();
 
                 m_geData.ᜀ(m_geData.pᜊ, true, ShapeEditor.EditAction.FitToCanvas, false);
                 
                 m_drwDrawing.UpdateLayout();
                 m_drwDrawing.Repaint();
 
-                m_drwDrawing.Changes.hq(true, false, true, false, false);
+                m_drwDrawing.Changes.EndChange(true, false, true, false, false);
             }
         }
 
@@ -438,7 +438,7 @@ namespace NorvoZo.Drawing
             this.m_drwDrawing.UpdateLayout();
             this.m_drwDrawing.Repaint();
 
-            this.m_drwDrawing.Changes.hq(p_bFireShapePreUpdateRequired, p_bReposition, p_bFireDocumentUpdateNotification, p_bFireShapeUpdateFinished, p_bSkipFitCalculation);
+            this.m_drwDrawing.Changes.EndChange(p_bFireShapePreUpdateRequired, p_bReposition, p_bFireDocumentUpdateNotification, p_bFireShapeUpdateFinished, p_bSkipFitCalculation);
         }
 
         private void HandleAutoSizeProperty()
@@ -467,7 +467,7 @@ namespace NorvoZo.Drawing
             set
             {   
                 if (this.m_bIsReady == true)
-                    this.m_drwDrawing.Changes.ho();
+                    this.m_drwDrawing.Changes.BeginChange();
 
                 int iValue = value;
 
@@ -477,7 +477,7 @@ namespace NorvoZo.Drawing
                 this.NormalizedAngle = iValue;
 
                 if (this.m_bIsReady == true)
-                    this.m_drwDrawing.Changes.hq(true, false, true, true, false);
+                    this.m_drwDrawing.Changes.EndChange(true, false, true, true, false);
             }
         }
 
@@ -492,7 +492,7 @@ namespace NorvoZo.Drawing
             set
             {
                 if (this.m_bIsReady == true)
-                    this.m_drwDrawing.Changes.ho();
+                    this.m_drwDrawing.Changes.BeginChange();
 
                 if (m_bAutoSize != (m_bAutoSize = value))
                 {
@@ -505,7 +505,7 @@ namespace NorvoZo.Drawing
                         if (this.m_bSelected == true)
                             this.m_drwDrawing.Repaint();
 
-                        this.m_drwDrawing.Changes.hq(true, false, true, true, false);
+                        this.m_drwDrawing.Changes.EndChange(true, false, true, true, false);
                     }
                 }
             }
@@ -526,7 +526,7 @@ namespace NorvoZo.Drawing
                 
                 if (this.m_bIsReady == true)
                 {
-                    this.m_drwDrawing.Changes.ho();
+                    this.m_drwDrawing.Changes.BeginChange();
 
                     if (this.m_geData.ᜀ(new RectangleD(value.X, value.Y, value.Width, value.Height, false), true, ShapeEditor.EditAction.Constraints, false) == true)
                         this.Update(true, false, true, true, false);
@@ -557,7 +557,7 @@ namespace NorvoZo.Drawing
             set
             {   
                 if (this.m_bIsReady == true)
-                    this.m_drwDrawing.Changes.ho();
+                    this.m_drwDrawing.Changes.BeginChange();
 
                 this.ApplyFlip(value, true, false, true, true, false);                
             }
@@ -609,7 +609,7 @@ namespace NorvoZo.Drawing
                 
                 if (this.m_bIsReady == true)
                 {
-                    this.m_drwDrawing.Changes.ho();
+                    this.m_drwDrawing.Changes.BeginChange();
 
                     if (this.m_geData.ᜀ(new Vertex(value.X, value.Y, false), true, ShapeEditor.EditAction.Constraints, false) == true)
                         this.Update(true, false, true, true, false);
@@ -631,7 +631,7 @@ namespace NorvoZo.Drawing
             set
             {
                 if (this.m_bIsReady == true)
-                    this.m_drwDrawing.Changes.ho();
+                    this.m_drwDrawing.Changes.BeginChange();
 
                 this.ApplyMovable(value, true, false, true, true, false);
             }
@@ -663,7 +663,7 @@ namespace NorvoZo.Drawing
             set
             {
                 if (this.m_bIsReady == true)
-                    this.m_drwDrawing.Changes.ho();
+                    this.m_drwDrawing.Changes.BeginChange();
 
                 this.ApplySizable(value, true, false, true, true, false);
             }
@@ -686,7 +686,7 @@ namespace NorvoZo.Drawing
                 
                 if (this.m_bIsReady == true)
                 {
-                    this.m_drwDrawing.Changes.ho();
+                    this.m_drwDrawing.Changes.BeginChange();
 
                     if (this.m_geData.ᜀ(new SizeD(value.Width, value.Height, false), ShapeEditor.EditAction.Constraints) == true)
                         this.Update(true, false, true, true, false);
@@ -708,7 +708,7 @@ namespace NorvoZo.Drawing
             set
             {
                 if (this.m_bIsReady == true)
-                    this.m_drwDrawing.Changes.ho();
+                    this.m_drwDrawing.Changes.BeginChange();
 
                 bool bHasTypeChanged = (this.m_enmType != value) || (this.m_geRenderer.pᜃ == null);
 
@@ -759,14 +759,14 @@ namespace NorvoZo.Drawing
                 set
                 {
                     if (this.m_shShape.Drawing != null)
-                        this.m_shShape.Drawing.Changes.ho();
+                        this.m_shShape.Drawing.Changes.BeginChange();
 
                     if (m_colColor != (m_colColor = value))
                     {
                         if (this.m_shShape.Drawing != null)
                         {
                             this.m_shShape.Drawing.Repaint();
-                            this.m_shShape.Drawing.Changes.hq(true, false, true, true, false);
+                            this.m_shShape.Drawing.Changes.EndChange(true, false, true, true, false);
                         }
                     }
                 }
@@ -819,14 +819,14 @@ namespace NorvoZo.Drawing
                 set
                 {
                     if (this.m_shShape.Drawing != null)
-                        this.m_shShape.Drawing.Changes.ho();
+                        this.m_shShape.Drawing.Changes.BeginChange();
 
                     if (this.m_colColor != (this.m_colColor = value))
                     {
                         if (this.m_shShape.Drawing != null)
                         {
                             this.m_shShape.Drawing.Repaint();
-                            this.m_shShape.Drawing.Changes.hq(true, false, true, true, false);
+                            this.m_shShape.Drawing.Changes.EndChange(true, false, true, true, false);
                         }
                     }
                 }
@@ -843,7 +843,7 @@ namespace NorvoZo.Drawing
                 set
                 {
                     if (this.m_shShape.Drawing != null)
-                        this.m_shShape.Drawing.Changes.ho();
+                        this.m_shShape.Drawing.Changes.BeginChange();
 
                     if (this.m_iWidth != (this.m_iWidth = value))
                     {
@@ -852,7 +852,7 @@ namespace NorvoZo.Drawing
                             this.m_shShape.Editor.ᜀ(ShapeEditor.EditAction.OutlineWidth);
 
                             this.m_shShape.Drawing.Repaint();
-                            this.m_shShape.Drawing.Changes.hq(true, false, true, true, false);
+                            this.m_shShape.Drawing.Changes.EndChange(true, false, true, true, false);
 
                             this.m_shShape.Drawing.ResetImage();
                         }

@@ -48,7 +48,7 @@ namespace NorvoZo.Drawing
             m_lstShapes.Add(shape);
             m_lstAddedShapes.Add(shape);
 
-            m_ctChanges.ho();
+            m_ctChanges.BeginChange();
 
             shape.Index = m_lstShapes.Count - 1;
             shape.Attach(this, true);
@@ -56,7 +56,7 @@ namespace NorvoZo.Drawing
             this.UpdateLayout();
             this.Repaint();
 
-            m_ctChanges.hq(true, false, true, true, false);
+            m_ctChanges.EndChange(true, false, true, true, false);
         }
 
         /// <summary>Gets whether a change can be undone.</summary>
