@@ -32,48 +32,48 @@ namespace ShapeBridge
 			this.owner = owner;
 		}
 
-		internal VertexList pᜇ
+		internal VertexList Vertices
 		{
 			get { return adjustValues; }
 			set { adjustValues = value; }
 		}
 
-		internal ZalsaRia pᜂ
+		internal ZalsaRia Drawing
 		{
 			get { return drawing; }
 			set { drawing = value; }
 		}
 
 		// current bounds
-		internal RectangleD pᜋ
+		internal RectangleD Bounds
 		{
 			get { return bounds; }
 			set { bounds = value; }
 		}
 
 		// the rectangle a shape is fitted to: the canvas
-		internal RectangleD pᜊ
+		internal RectangleD CanvasBounds
 		{
 			get { return drawing == null ? new RectangleD() : drawing.Frame.GetBounds(); }
 		}
 
 		// whether the shape can be fitted to the canvas
-		internal bool pᜉ
+		internal bool CanFitToCanvas
 		{
 			get
 			{
-				RectangleD canvas = pᜊ;
+				RectangleD canvas = CanvasBounds;
 				return drawing != null && owner.IsSizable && canvas.Width > 0 && canvas.Height > 0;
 			}
 		}
 
 		// the adjust values belong to a type: a type change drops them
-		internal void il()
+		internal void ClearVertices()
 		{
 			adjustValues.Clear();
 		}
 
-		internal void ᜀ(EditAction action)
+		internal void OnEdit(EditAction action)
 		{
 			if (action == EditAction.Add)
 				keepPresetBounds = true;
@@ -81,7 +81,7 @@ namespace ShapeBridge
 
 		// sets the bounds; returns whether they changed.
 		// Every caller passes the two flags as true and false; they carry no meaning here.
-		internal bool ᜀ(RectangleD value, bool flagA, EditAction action, bool flagB)
+		internal bool SetBounds(RectangleD value, bool flagA, EditAction action, bool flagB)
 		{
 			if (action == EditAction.FitToCanvas && keepPresetBounds && !owner.AutoBounds)
 			{
@@ -98,14 +98,14 @@ namespace ShapeBridge
 			return changed;
 		}
 
-		internal bool ᜀ(Vertex location, bool flagA, EditAction action, bool flagB)
+		internal bool SetLocation(Vertex location, bool flagA, EditAction action, bool flagB)
 		{
-			return ᜀ(new RectangleD(location.X, location.Y, bounds.Width, bounds.Height, false), flagA, action, flagB);
+			return SetBounds(new RectangleD(location.X, location.Y, bounds.Width, bounds.Height, false), flagA, action, flagB);
 		}
 
-		internal bool ᜀ(SizeD size, EditAction action)
+		internal bool SetSize(SizeD size, EditAction action)
 		{
-			return ᜀ(new RectangleD(bounds.X, bounds.Y, size.Width, size.Height, false), true, action, false);
+			return SetBounds(new RectangleD(bounds.X, bounds.Y, size.Width, size.Height, false), true, action, false);
 		}
 	}
 }

@@ -37,7 +37,7 @@ namespace ShapeBridge
 		// rebuilds the matrix from the shape's bounds, angle and flip, scaled by scaleX and scaleY
 		internal void ᜀ(double scaleX, double scaleY)
 		{
-			RectangleD bounds = owner.Editor.pᜋ;
+			RectangleD bounds = owner.Editor.Bounds;
 			float centerX = (float)(bounds.X + bounds.Width / 2);
 			float centerY = (float)(bounds.Y + bounds.Height / 2);
 

@@ -156,7 +156,7 @@ namespace NorvoZo.Drawing
                     if (this.m_bIsReady == true)
                     {
                         this.m_bExportCanFitToCanvas = this.m_drwDrawing.CanFitToCanvas;
-                        this.m_geData.ᜀ(ShapeEditor.EditAction.Angle);
+                        this.m_geData.OnEdit(ShapeEditor.EditAction.Angle);
                         this.m_drwDrawing.CanFitToCanvas = this.m_bExportCanFitToCanvas;
 
                         this.m_geRenderer.ᜀ(1, 1);
@@ -193,7 +193,7 @@ namespace NorvoZo.Drawing
                 {
                     if (this.m_bIsReady == true)
                     {
-                        this.m_geData.ᜀ(ShapeEditor.EditAction.AutoSize);
+                        this.m_geData.OnEdit(ShapeEditor.EditAction.AutoSize);
 
                         this.HandleAutoSizeProperty();
 
@@ -216,7 +216,7 @@ namespace NorvoZo.Drawing
             {
                 if (this.m_bIsReady == true)
                 {
-                    this.m_geData.ᜀ(ShapeEditor.EditAction.Flip);
+                    this.m_geData.OnEdit(ShapeEditor.EditAction.Flip);
                     this.m_geRenderer.ᜀ(1, 1);
 
                     this.Update(p_bFireShapePreUpdateRequired, p_bReposition, p_bFireDocumentUpdateNotification, p_bFireShapeUpdateFinished, p_bSkipFitCalculation);
@@ -342,7 +342,7 @@ namespace NorvoZo.Drawing
             m_geData = new ShapeEditor(m_enmType, this);
             m_geRenderer = new ShapeTransform(m_enmType, this);
 
-            m_geData.pᜇ = new VertexList(this);
+            m_geData.Vertices = new VertexList(this);
 
             this.Transform.pᜂ = new Matrix();
         }
@@ -350,11 +350,11 @@ namespace NorvoZo.Drawing
         /// <summary>Enlarges or reduces the shape to fit the area of the canvas.</summary>
         public void FitToCanvas()
         {
-            if (this.m_bIsReady && m_geData.pᜉ)
+            if (this.m_bIsReady && m_geData.CanFitToCanvas)
             {
                 this.m_drwDrawing.Changes.BeginChange();
 
-                m_geData.ᜀ(m_geData.pᜊ, true, ShapeEditor.EditAction.FitToCanvas, false);
+                m_geData.SetBounds(m_geData.CanvasBounds, true, ShapeEditor.EditAction.FitToCanvas, false);
                 
                 m_drwDrawing.UpdateLayout();
                 m_drwDrawing.Repaint();
@@ -367,7 +367,7 @@ namespace NorvoZo.Drawing
         {
             if (this.m_bIsReady == true)
             {
-                this.m_geData.ᜀ(m_geData.pᜊ, true, ShapeEditor.EditAction.FitToCanvas, false);
+                this.m_geData.SetBounds(m_geData.CanvasBounds, true, ShapeEditor.EditAction.FitToCanvas, false);
             }
             else
                 this.m_bFireUpdateCanvas = true;
@@ -375,9 +375,9 @@ namespace NorvoZo.Drawing
 
         internal void Refresh()
         {
-            if (this.m_bIsReady && m_geData.pᜉ)
+            if (this.m_bIsReady && m_geData.CanFitToCanvas)
             {
-                this.m_geData.ᜀ(m_geData.pᜊ, true, ShapeEditor.EditAction.FitToCanvas, false);
+                this.m_geData.SetBounds(m_geData.CanvasBounds, true, ShapeEditor.EditAction.FitToCanvas, false);
 
                 this.m_drwDrawing.UpdateLayout();
                 this.m_drwDrawing.Repaint();
@@ -390,29 +390,29 @@ namespace NorvoZo.Drawing
 
             m_drwDrawing = p_drwDrawing;
 
-            m_geData.pᜂ = p_drwDrawing;
+            m_geData.Drawing = p_drwDrawing;
 
             m_geRenderer.pᜃ.ᜀ();
 
             if (p_bFireShapeUpdatedNotification == true)
             {   
                 // new shape was added
-                m_geData.ᜀ(ShapeEditor.EditAction.Add);
+                m_geData.OnEdit(ShapeEditor.EditAction.Add);
 
                 this.Invalidate();
             }
             else
             {
-                m_geData.ᜀ(m_geData.pᜋ, true, ShapeEditor.EditAction.Refresh, false);
+                m_geData.SetBounds(m_geData.Bounds, true, ShapeEditor.EditAction.Refresh, false);
             }
         }
 
         internal void SaveState()
         {
             // prepare memory structure for xml export
-            m_dblExportArray = new double[m_geData.pᜇ.Count];
+            m_dblExportArray = new double[m_geData.Vertices.Count];
             for (int i = 0; i < m_dblExportArray.Length; i++)
-                m_dblExportArray[i] = m_geData.pᜇ[i].pᜅ;
+                m_dblExportArray[i] = m_geData.Vertices[i].pᜅ;
 
             // fill properties
             m_iExportAngle = NormalizedAngle;
@@ -421,14 +421,14 @@ namespace NorvoZo.Drawing
             m_enmExportFlip = FlipValue;
             m_iExportFillColor = m_flFill.Color.ToArgb();
             m_iExportIndex = IndexValue;
-            m_objExportPosition = m_geData.pᜋ.pᜈ;
+            m_objExportPosition = m_geData.Bounds.pᜈ;
             m_bExportMovable = IsMovable;
             m_bExportSelected = SelectedValue;
             m_iExportOutlineColor = m_olOutline.Color.ToArgb();
             m_dblExportOutlineWidth = m_olOutline.Width;
             m_bExportSizable = IsSizable;
             m_enmExportType = this.TypeValue;
-            m_sizeExport = m_geData.pᜋ.pᜉ;
+            m_sizeExport = m_geData.Bounds.pᜉ;
         }
 
         private void Update(bool p_bFireShapePreUpdateRequired, bool p_bReposition, bool p_bFireDocumentUpdateNotification, bool p_bFireShapeUpdateFinished, bool p_bSkipFitCalculation)
@@ -445,7 +445,7 @@ namespace NorvoZo.Drawing
         {
             if (this.m_bAutoSize == true)
             {
-                if (this.m_drwDrawing.CanFitToCanvas == true && this.m_drwDrawing.Shapes.Count == 1 && this.m_geData.pᜉ == false && this.m_drwDrawing.AutoSizeLockCount == 0)
+                if (this.m_drwDrawing.CanFitToCanvas == true && this.m_drwDrawing.Shapes.Count == 1 && this.m_geData.CanFitToCanvas == false && this.m_drwDrawing.AutoSizeLockCount == 0)
                     this.m_drwDrawing.CanFitToCanvas = false;
             }
             else
@@ -498,7 +498,7 @@ namespace NorvoZo.Drawing
                 {
                     if (this.m_bIsReady == true)
                     {
-                        this.m_geData.ᜀ(ShapeEditor.EditAction.UserAutoSize);
+                        this.m_geData.OnEdit(ShapeEditor.EditAction.UserAutoSize);
 
                         this.HandleAutoSizeProperty();
                   
@@ -528,11 +528,11 @@ namespace NorvoZo.Drawing
                 {
                     this.m_drwDrawing.Changes.BeginChange();
 
-                    if (this.m_geData.ᜀ(new RectangleD(value.X, value.Y, value.Width, value.Height, false), true, ShapeEditor.EditAction.Constraints, false) == true)
+                    if (this.m_geData.SetBounds(new RectangleD(value.X, value.Y, value.Width, value.Height, false), true, ShapeEditor.EditAction.Constraints, false) == true)
                         this.Update(true, false, true, true, false);
                 }
                 else
-                    this.m_geData.pᜋ = new RectangleD(value.X, value.Y, value.Width, value.Height, false);
+                    this.m_geData.Bounds = new RectangleD(value.X, value.Y, value.Width, value.Height, false);
             }
         }
 
@@ -542,7 +542,7 @@ namespace NorvoZo.Drawing
         {
             get
             {
-                return this.m_geData.pᜉ;
+                return this.m_geData.CanFitToCanvas;
             }
         }
 
@@ -597,8 +597,8 @@ namespace NorvoZo.Drawing
         {
             get
             {
-                int iValueX = (int)Math.Round(this.m_geData.pᜋ.pᜈ.pᜁ, MidpointRounding.ToEven);
-                int iValueY = (int)Math.Round(this.m_geData.pᜋ.pᜈ.pᜂ, MidpointRounding.ToEven);
+                int iValueX = (int)Math.Round(this.m_geData.Bounds.pᜈ.pᜁ, MidpointRounding.ToEven);
+                int iValueY = (int)Math.Round(this.m_geData.Bounds.pᜈ.pᜂ, MidpointRounding.ToEven);
                 
                 return new System.Drawing.Point(iValueX, iValueY);
             }
@@ -611,11 +611,11 @@ namespace NorvoZo.Drawing
                 {
                     this.m_drwDrawing.Changes.BeginChange();
 
-                    if (this.m_geData.ᜀ(new Vertex(value.X, value.Y, false), true, ShapeEditor.EditAction.Constraints, false) == true)
+                    if (this.m_geData.SetLocation(new Vertex(value.X, value.Y, false), true, ShapeEditor.EditAction.Constraints, false) == true)
                         this.Update(true, false, true, true, false);
                 }
                 else
-                    this.m_geData.pᜋ = new RectangleD(value.X, value.Y, this.m_geData.pᜋ.pᜃ, this.m_geData.pᜋ.pᜂ, false);
+                    this.m_geData.Bounds = new RectangleD(value.X, value.Y, this.m_geData.Bounds.pᜃ, this.m_geData.Bounds.pᜂ, false);
             }
         }        
 
@@ -675,8 +675,8 @@ namespace NorvoZo.Drawing
         {
             get
             {
-                int iValueWidth = (int)Math.Round(this.m_geData.pᜋ.pᜃ, MidpointRounding.ToEven);
-                int iValueHeight = (int)Math.Round(this.m_geData.pᜋ.pᜂ, MidpointRounding.ToEven);
+                int iValueWidth = (int)Math.Round(this.m_geData.Bounds.pᜃ, MidpointRounding.ToEven);
+                int iValueHeight = (int)Math.Round(this.m_geData.Bounds.pᜂ, MidpointRounding.ToEven);
                 
                 return new System.Drawing.Size(iValueWidth, iValueHeight);
             }
@@ -688,12 +688,12 @@ namespace NorvoZo.Drawing
                 {
                     this.m_drwDrawing.Changes.BeginChange();
 
-                    if (this.m_geData.ᜀ(new SizeD(value.Width, value.Height, false), ShapeEditor.EditAction.Constraints) == true)
+                    if (this.m_geData.SetSize(new SizeD(value.Width, value.Height, false), ShapeEditor.EditAction.Constraints) == true)
                         this.Update(true, false, true, true, false);
 
                 }
                 else
-                    this.m_geData.pᜋ = new RectangleD(this.m_geData.pᜋ.pᜀ, this.m_geData.pᜋ.pᜁ, value.Width, value.Height, false);
+                    this.m_geData.Bounds = new RectangleD(this.m_geData.Bounds.pᜀ, this.m_geData.Bounds.pᜁ, value.Width, value.Height, false);
             }
         }
 
@@ -714,7 +714,7 @@ namespace NorvoZo.Drawing
 
                 if (bHasTypeChanged == true)
                 {
-                    this.m_geData.il();
+                    this.m_geData.ClearVertices();
 
                     this.m_enmType = value;
                     this.m_geRenderer.ᜀ(this.m_enmType);
@@ -725,7 +725,7 @@ namespace NorvoZo.Drawing
 
                         this.m_geRenderer.pᜃ.ᜀ();
 
-                        this.m_geData.ᜀ(ShapeEditor.EditAction.Type);
+                        this.m_geData.OnEdit(ShapeEditor.EditAction.Type);
                         this.m_geRenderer.ᜀ(1, 1);
 
                         this.Update(true, false, true, true, false);
@@ -849,7 +849,7 @@ namespace NorvoZo.Drawing
                     {
                         if (this.m_shShape.Drawing != null)
                         {
-                            this.m_shShape.Editor.ᜀ(ShapeEditor.EditAction.OutlineWidth);
+                            this.m_shShape.Editor.OnEdit(ShapeEditor.EditAction.OutlineWidth);
 
                             this.m_shShape.Drawing.Repaint();
                             this.m_shShape.Drawing.Changes.EndChange(true, false, true, true, false);

@@ -189,7 +189,7 @@ namespace NorvoZo.Drawing
                 if (!lstShapes.Contains(shape))
                 {
                     shape.IndexValue = -1;
-                    shape.Editor.pᜂ = null;
+                    shape.Editor.Drawing = null;
                 }
             }
 
@@ -233,11 +233,11 @@ namespace NorvoZo.Drawing
             shape.SelectedValue = shape.SavedSelected;
             shape.IndexValue = shape.SavedIndex;
 
-            shape.Editor.pᜇ.Clear();
+            shape.Editor.Vertices.Clear();
             foreach (double dblValue in shape.SavedVertices)
-                shape.Editor.pᜇ.Add(dblValue);
+                shape.Editor.Vertices.Add(dblValue);
 
-            shape.Editor.pᜋ = new RectangleD(shape.SavedPosition.X, shape.SavedPosition.Y, shape.SavedSize.Width, shape.SavedSize.Height, false);
+            shape.Editor.Bounds = new RectangleD(shape.SavedPosition.X, shape.SavedPosition.Y, shape.SavedSize.Width, shape.SavedSize.Height, false);
 
             shape.AutoSizeValue = shape.SavedAutoSize;
 
