@@ -14,28 +14,28 @@ namespace ShapeBridge
 		internal ShapeTransform(ShapeType type, Shape owner)
 		{
 			this.owner = owner;
-			ᜀ(type);
+			ResetGeometry(type);
 		}
 
-		internal Matrix pᜂ
+		internal Matrix Matrix
 		{
 			get { return matrix; }
 			set { matrix = value; }
 		}
 
-		internal ShapeGeometry pᜃ
+		internal ShapeGeometry Geometry
 		{
 			get { return geometry; }
 			set { geometry = value; }
 		}
 
-		internal void ᜀ(ShapeType type)
+		internal void ResetGeometry(ShapeType type)
 		{
 			geometry = new ShapeGeometry(type);
 		}
 
 		// rebuilds the matrix from the shape's bounds, angle and flip, scaled by scaleX and scaleY
-		internal void ᜀ(double scaleX, double scaleY)
+		internal void UpdateMatrix(double scaleX, double scaleY)
 		{
 			RectangleD bounds = owner.Editor.Bounds;
 			float centerX = (float)(bounds.X + bounds.Width / 2);
@@ -60,7 +60,7 @@ namespace ShapeBridge
 			this.type = type;
 		}
 
-		internal void ᜀ()
+		internal void Build()
 		{
 		}
 	}

@@ -159,7 +159,7 @@ namespace NorvoZo.Drawing
                         this.m_geData.OnEdit(ShapeEditor.EditAction.Angle);
                         this.m_drwDrawing.CanFitToCanvas = this.m_bExportCanFitToCanvas;
 
-                        this.m_geRenderer.ᜀ(1, 1);
+                        this.m_geRenderer.UpdateMatrix(1, 1);
 
                         this.Update(false, false, false, false, false);
                     }
@@ -217,7 +217,7 @@ namespace NorvoZo.Drawing
                 if (this.m_bIsReady == true)
                 {
                     this.m_geData.OnEdit(ShapeEditor.EditAction.Flip);
-                    this.m_geRenderer.ᜀ(1, 1);
+                    this.m_geRenderer.UpdateMatrix(1, 1);
 
                     this.Update(p_bFireShapePreUpdateRequired, p_bReposition, p_bFireDocumentUpdateNotification, p_bFireShapeUpdateFinished, p_bSkipFitCalculation);
                 }
@@ -344,7 +344,7 @@ namespace NorvoZo.Drawing
 
             m_geData.Vertices = new VertexList(this);
 
-            this.Transform.pᜂ = new Matrix();
+            this.Transform.Matrix = new Matrix();
         }
 
         /// <summary>Enlarges or reduces the shape to fit the area of the canvas.</summary>
@@ -392,7 +392,7 @@ namespace NorvoZo.Drawing
 
             m_geData.Drawing = p_drwDrawing;
 
-            m_geRenderer.pᜃ.ᜀ();
+            m_geRenderer.Geometry.Build();
 
             if (p_bFireShapeUpdatedNotification == true)
             {   
@@ -710,23 +710,23 @@ namespace NorvoZo.Drawing
                 if (this.m_bIsReady == true)
                     this.m_drwDrawing.Changes.BeginChange();
 
-                bool bHasTypeChanged = (this.m_enmType != value) || (this.m_geRenderer.pᜃ == null);
+                bool bHasTypeChanged = (this.m_enmType != value) || (this.m_geRenderer.Geometry == null);
 
                 if (bHasTypeChanged == true)
                 {
                     this.m_geData.ClearVertices();
 
                     this.m_enmType = value;
-                    this.m_geRenderer.ᜀ(this.m_enmType);
+                    this.m_geRenderer.ResetGeometry(this.m_enmType);
                     
                     if (this.m_bIsReady == true)
                     {
-                        this.m_geRenderer.pᜃ = this.m_drwDrawing.CreateGeometry(this, m_enmType);
+                        this.m_geRenderer.Geometry = this.m_drwDrawing.CreateGeometry(this, m_enmType);
 
-                        this.m_geRenderer.pᜃ.ᜀ();
+                        this.m_geRenderer.Geometry.Build();
 
                         this.m_geData.OnEdit(ShapeEditor.EditAction.Type);
-                        this.m_geRenderer.ᜀ(1, 1);
+                        this.m_geRenderer.UpdateMatrix(1, 1);
 
                         this.Update(true, false, true, true, false);
                     }

@@ -147,7 +147,7 @@ namespace NorvoZo.Drawing
         internal void UpdateLayout()
         {
             foreach (Shape shape in m_lstShapes)
-                shape.Transform.ᜀ(1, 1);
+                shape.Transform.UpdateMatrix(1, 1);
         }
 
         internal ShapeGeometry CreateGeometry(Shape p_shShape, ShapeType p_enmType)
@@ -217,7 +217,7 @@ namespace NorvoZo.Drawing
             if (shape.TypeValue != shape.SavedType)
             {
                 shape.TypeValue = shape.SavedType;
-                shape.Transform.ᜀ(shape.SavedType);
+                shape.Transform.ResetGeometry(shape.SavedType);
             }
 
             shape.ApplyMovable(shape.SavedMovable, false, false, false, false, false);
