@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace ShapeBridge
 {
-	// a point of a shape; callers read X as pᜁ and Y as pᜂ
+	// a point of a shape
 	internal struct Vertex
 	{
 		internal readonly double X;
@@ -15,9 +15,6 @@ namespace ShapeBridge
 			this.X = x;
 			this.Y = y;
 		}
-
-		internal double pᜁ { get { return X; } }
-		internal double pᜂ { get { return Y; } }
 	}
 
 	internal struct SizeD
@@ -32,7 +29,7 @@ namespace ShapeBridge
 		}
 	}
 
-	// bounds of a shape; callers read X, Y, Height, Width as pᜀ, pᜁ, pᜂ, pᜃ
+	// bounds of a shape
 	internal struct RectangleD
 	{
 		internal readonly double X;
@@ -48,12 +45,8 @@ namespace ShapeBridge
 			this.Height = height;
 		}
 
-		internal double pᜀ { get { return X; } }
-		internal double pᜁ { get { return Y; } }
-		internal double pᜂ { get { return Height; } }
-		internal double pᜃ { get { return Width; } }
-		internal Vertex pᜈ { get { return new Vertex(X, Y, false); } }
-		internal SizeD pᜉ { get { return new SizeD(Width, Height, false); } }
+		internal Vertex Location { get { return new Vertex(X, Y, false); } }
+		internal SizeD Size { get { return new SizeD(Width, Height, false); } }
 
 		internal bool SameAs(RectangleD other)
 		{
@@ -61,14 +54,14 @@ namespace ShapeBridge
 		}
 	}
 
-	// one adjust value of a shape (a corner radius, an arrow-head ratio ...); callers read it as pᜅ
+	// one adjust value of a shape (a corner radius, an arrow-head ratio ...)
 	internal class AdjustValue
 	{
-		internal double pᜅ;
+		internal double Value;
 
 		internal AdjustValue(double value)
 		{
-			this.pᜅ = value;
+			this.Value = value;
 		}
 	}
 

@@ -412,7 +412,7 @@ namespace NorvoZo.Drawing
             // prepare memory structure for xml export
             m_dblExportArray = new double[m_geData.Vertices.Count];
             for (int i = 0; i < m_dblExportArray.Length; i++)
-                m_dblExportArray[i] = m_geData.Vertices[i].pᜅ;
+                m_dblExportArray[i] = m_geData.Vertices[i].Value;
 
             // fill properties
             m_iExportAngle = NormalizedAngle;
@@ -421,14 +421,14 @@ namespace NorvoZo.Drawing
             m_enmExportFlip = FlipValue;
             m_iExportFillColor = m_flFill.Color.ToArgb();
             m_iExportIndex = IndexValue;
-            m_objExportPosition = m_geData.Bounds.pᜈ;
+            m_objExportPosition = m_geData.Bounds.Location;
             m_bExportMovable = IsMovable;
             m_bExportSelected = SelectedValue;
             m_iExportOutlineColor = m_olOutline.Color.ToArgb();
             m_dblExportOutlineWidth = m_olOutline.Width;
             m_bExportSizable = IsSizable;
             m_enmExportType = this.TypeValue;
-            m_sizeExport = m_geData.Bounds.pᜉ;
+            m_sizeExport = m_geData.Bounds.Size;
         }
 
         private void Update(bool p_bFireShapePreUpdateRequired, bool p_bReposition, bool p_bFireDocumentUpdateNotification, bool p_bFireShapeUpdateFinished, bool p_bSkipFitCalculation)
@@ -597,8 +597,8 @@ namespace NorvoZo.Drawing
         {
             get
             {
-                int iValueX = (int)Math.Round(this.m_geData.Bounds.pᜈ.pᜁ, MidpointRounding.ToEven);
-                int iValueY = (int)Math.Round(this.m_geData.Bounds.pᜈ.pᜂ, MidpointRounding.ToEven);
+                int iValueX = (int)Math.Round(this.m_geData.Bounds.Location.X, MidpointRounding.ToEven);
+                int iValueY = (int)Math.Round(this.m_geData.Bounds.Location.Y, MidpointRounding.ToEven);
                 
                 return new System.Drawing.Point(iValueX, iValueY);
             }
@@ -615,7 +615,7 @@ namespace NorvoZo.Drawing
                         this.Update(true, false, true, true, false);
                 }
                 else
-                    this.m_geData.Bounds = new RectangleD(value.X, value.Y, this.m_geData.Bounds.pᜃ, this.m_geData.Bounds.pᜂ, false);
+                    this.m_geData.Bounds = new RectangleD(value.X, value.Y, this.m_geData.Bounds.Width, this.m_geData.Bounds.Height, false);
             }
         }        
 
@@ -675,8 +675,8 @@ namespace NorvoZo.Drawing
         {
             get
             {
-                int iValueWidth = (int)Math.Round(this.m_geData.Bounds.pᜃ, MidpointRounding.ToEven);
-                int iValueHeight = (int)Math.Round(this.m_geData.Bounds.pᜂ, MidpointRounding.ToEven);
+                int iValueWidth = (int)Math.Round(this.m_geData.Bounds.Width, MidpointRounding.ToEven);
+                int iValueHeight = (int)Math.Round(this.m_geData.Bounds.Height, MidpointRounding.ToEven);
                 
                 return new System.Drawing.Size(iValueWidth, iValueHeight);
             }
@@ -693,7 +693,7 @@ namespace NorvoZo.Drawing
 
                 }
                 else
-                    this.m_geData.Bounds = new RectangleD(this.m_geData.Bounds.pᜀ, this.m_geData.Bounds.pᜁ, value.Width, value.Height, false);
+                    this.m_geData.Bounds = new RectangleD(this.m_geData.Bounds.X, this.m_geData.Bounds.Y, value.Width, value.Height, false);
             }
         }
 
