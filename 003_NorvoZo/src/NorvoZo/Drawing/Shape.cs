@@ -155,11 +155,11 @@ namespace NorvoZo.Drawing
                 {   
                     if (this.m_bIsReady == true)
                     {
-                        this.m_bExportCanFitToCanvas = this.m_drwDrawing.pᜏ;
-                        this.m_geData.ᜀ(ShapeEditor.EditAction.Angle);
-                        this.m_drwDrawing.pᜏ = this.m_bExportCanFitToCanvas;
+                        this.m_bExportCanFitToCanvas = this.m_drwDrawing.CanFitToCanvas;
+                        this.m_geData.OnEdit(ShapeEditor.EditAction.Angle);
+                        this.m_drwDrawing.CanFitToCanvas = this.m_bExportCanFitToCanvas;
 
-                        this.m_geRenderer.ᜀ(1, 1);
+                        this.m_geRenderer.UpdateMatrix(1, 1);
 
                         this.Update(false, false, false, false, false);
                     }
@@ -193,12 +193,12 @@ namespace NorvoZo.Drawing
                 {
                     if (this.m_bIsReady == true)
                     {
-                        this.m_geData.ᜀ(ShapeEditor.EditAction.AutoSize);
+                        this.m_geData.OnEdit(ShapeEditor.EditAction.AutoSize);
 
                         this.HandleAutoSizeProperty();
 
                         if (this.m_bSelected == true)
-                            this.m_drwDrawing.je();
+                            this.m_drwDrawing.Repaint();
                     }
                 }
             }
@@ -216,8 +216,8 @@ namespace NorvoZo.Drawing
             {
                 if (this.m_bIsReady == true)
                 {
-                    this.m_geData.ᜀ(ShapeEditor.EditAction.Flip);
-                    this.m_geRenderer.ᜀ(1, 1);
+                    this.m_geData.OnEdit(ShapeEditor.EditAction.Flip);
+                    this.m_geRenderer.UpdateMatrix(1, 1);
 
                     this.Update(p_bFireShapePreUpdateRequired, p_bReposition, p_bFireDocumentUpdateNotification, p_bFireShapeUpdateFinished, p_bSkipFitCalculation);
                 }
@@ -257,8 +257,8 @@ namespace NorvoZo.Drawing
             {
                 if (this.m_bIsReady == true)
                 {
-                    this.m_drwDrawing.pᜒ.ᜃ();
-                    this.m_drwDrawing.pᜒ.hq(p_bFireShapePreUpdateRequired, p_bReposition, p_bFireDocumentUpdateNotification, p_bFireShapeUpdateFinished, p_bSkipFitCalculation);
+                    this.m_drwDrawing.Changes.OnMovableChanged();
+                    this.m_drwDrawing.Changes.EndChange(p_bFireShapePreUpdateRequired, p_bReposition, p_bFireDocumentUpdateNotification, p_bFireShapeUpdateFinished, p_bSkipFitCalculation);
                 }
             }
         }
@@ -277,12 +277,12 @@ namespace NorvoZo.Drawing
             {
                 if (this.m_bIsReady == true)
                 {
-                    this.m_drwDrawing.pᜒ.ᜄ();
+                    this.m_drwDrawing.Changes.OnSizableChanged();
 
                     if (this.m_bSelected == true)
-                        this.m_drwDrawing.je();
+                        this.m_drwDrawing.Repaint();
 
-                    this.m_drwDrawing.pᜒ.hq(p_bFireShapePreUpdateRequired, p_bReposition, p_bFireDocumentUpdateNotification, p_bFireShapeUpdateFinished, p_bSkipFitCalculation);
+                    this.m_drwDrawing.Changes.EndChange(p_bFireShapePreUpdateRequired, p_bReposition, p_bFireDocumentUpdateNotification, p_bFireShapeUpdateFinished, p_bSkipFitCalculation);
                 }
             }
         }   
@@ -342,24 +342,24 @@ namespace NorvoZo.Drawing
             m_geData = new ShapeEditor(m_enmType, this);
             m_geRenderer = new ShapeTransform(m_enmType, this);
 
-            m_geData.pᜇ = new VertexList(this);
+            m_geData.Vertices = new VertexList(this);
 
-            this.Transform.pᜂ = new Matrix();
+            this.Transform.Matrix = new Matrix();
         }
 
         /// <summary>Enlarges or reduces the shape to fit the area of the canvas.</summary>
         public void FitToCanvas()
         {
-            if (this.m_bIsReady && m_geData.pᜉ)
+            if (this.m_bIsReady && m_geData.CanFitToCanvas)
             {
-                this.m_drwDrawing.pᜒ.ho();
+                this.m_drwDrawing.Changes.BeginChange();
 
-                m_geData.ᜀ(m_geData.pᜊ, true, ShapeEditor.EditAction.FitToCanvas, false);
+                m_geData.SetBounds(m_geData.CanvasBounds, true, ShapeEditor.EditAction.FitToCanvas, false);
                 
-                m_drwDrawing.jf();
-                m_drwDrawing.je();
+                m_drwDrawing.UpdateLayout();
+                m_drwDrawing.Repaint();
 
-                m_drwDrawing.pᜒ.hq(true, false, true, false, false);
+                m_drwDrawing.Changes.EndChange(true, false, true, false, false);
             }
         }
 
@@ -367,7 +367,7 @@ namespace NorvoZo.Drawing
         {
             if (this.m_bIsReady == true)
             {
-                this.m_geData.ᜀ(m_geData.pᜊ, true, ShapeEditor.EditAction.FitToCanvas, false);
+                this.m_geData.SetBounds(m_geData.CanvasBounds, true, ShapeEditor.EditAction.FitToCanvas, false);
             }
             else
                 this.m_bFireUpdateCanvas = true;
@@ -375,12 +375,12 @@ namespace NorvoZo.Drawing
 
         internal void Refresh()
         {
-            if (this.m_bIsReady && m_geData.pᜉ)
+            if (this.m_bIsReady && m_geData.CanFitToCanvas)
             {
-                this.m_geData.ᜀ(m_geData.pᜊ, true, ShapeEditor.EditAction.FitToCanvas, false);
+                this.m_geData.SetBounds(m_geData.CanvasBounds, true, ShapeEditor.EditAction.FitToCanvas, false);
 
-                this.m_drwDrawing.jf();
-                this.m_drwDrawing.je();
+                this.m_drwDrawing.UpdateLayout();
+                this.m_drwDrawing.Repaint();
             }
         }
 
@@ -390,29 +390,29 @@ namespace NorvoZo.Drawing
 
             m_drwDrawing = p_drwDrawing;
 
-            m_geData.pᜂ = p_drwDrawing;
+            m_geData.Drawing = p_drwDrawing;
 
-            m_geRenderer.pᜃ.ᜀ();
+            m_geRenderer.Geometry.Build();
 
             if (p_bFireShapeUpdatedNotification == true)
             {   
                 // new shape was added
-                m_geData.ᜀ(ShapeEditor.EditAction.Add);
+                m_geData.OnEdit(ShapeEditor.EditAction.Add);
 
                 this.Invalidate();
             }
             else
             {
-                m_geData.ᜀ(m_geData.pᜋ, true, ShapeEditor.EditAction.Refresh, false);
+                m_geData.SetBounds(m_geData.Bounds, true, ShapeEditor.EditAction.Refresh, false);
             }
         }
 
         internal void SaveState()
         {
             // prepare memory structure for xml export
-            m_dblExportArray = new double[m_geData.pᜇ.Count];
+            m_dblExportArray = new double[m_geData.Vertices.Count];
             for (int i = 0; i < m_dblExportArray.Length; i++)
-                m_dblExportArray[i] = m_geData.pᜇ[i].pᜅ;
+                m_dblExportArray[i] = m_geData.Vertices[i].Value;
 
             // fill properties
             m_iExportAngle = NormalizedAngle;
@@ -421,37 +421,37 @@ namespace NorvoZo.Drawing
             m_enmExportFlip = FlipValue;
             m_iExportFillColor = m_flFill.Color.ToArgb();
             m_iExportIndex = IndexValue;
-            m_objExportPosition = m_geData.pᜋ.pᜈ;
+            m_objExportPosition = m_geData.Bounds.Location;
             m_bExportMovable = IsMovable;
             m_bExportSelected = SelectedValue;
             m_iExportOutlineColor = m_olOutline.Color.ToArgb();
             m_dblExportOutlineWidth = m_olOutline.Width;
             m_bExportSizable = IsSizable;
             m_enmExportType = this.TypeValue;
-            m_sizeExport = m_geData.pᜋ.pᜉ;
+            m_sizeExport = m_geData.Bounds.Size;
         }
 
         private void Update(bool p_bFireShapePreUpdateRequired, bool p_bReposition, bool p_bFireDocumentUpdateNotification, bool p_bFireShapeUpdateFinished, bool p_bSkipFitCalculation)
         {
-            this.m_drwDrawing.iu();
+            this.m_drwDrawing.ResetImage();
 
-            this.m_drwDrawing.jf();
-            this.m_drwDrawing.je();
+            this.m_drwDrawing.UpdateLayout();
+            this.m_drwDrawing.Repaint();
 
-            this.m_drwDrawing.pᜒ.hq(p_bFireShapePreUpdateRequired, p_bReposition, p_bFireDocumentUpdateNotification, p_bFireShapeUpdateFinished, p_bSkipFitCalculation);
+            this.m_drwDrawing.Changes.EndChange(p_bFireShapePreUpdateRequired, p_bReposition, p_bFireDocumentUpdateNotification, p_bFireShapeUpdateFinished, p_bSkipFitCalculation);
         }
 
         private void HandleAutoSizeProperty()
         {
             if (this.m_bAutoSize == true)
             {
-                if (this.m_drwDrawing.pᜏ == true && this.m_drwDrawing.pᜓ.Count == 1 && this.m_geData.pᜉ == false && this.m_drwDrawing.pᜎ == 0)
-                    this.m_drwDrawing.pᜏ = false;
+                if (this.m_drwDrawing.CanFitToCanvas == true && this.m_drwDrawing.Shapes.Count == 1 && this.m_geData.CanFitToCanvas == false && this.m_drwDrawing.AutoSizeLockCount == 0)
+                    this.m_drwDrawing.CanFitToCanvas = false;
             }
             else
             {
-                if (this.m_drwDrawing.pᜏ == false)
-                    this.m_drwDrawing.pᜏ = true;
+                if (this.m_drwDrawing.CanFitToCanvas == false)
+                    this.m_drwDrawing.CanFitToCanvas = true;
             }
         }
 
@@ -467,7 +467,7 @@ namespace NorvoZo.Drawing
             set
             {   
                 if (this.m_bIsReady == true)
-                    this.m_drwDrawing.pᜒ.ho();
+                    this.m_drwDrawing.Changes.BeginChange();
 
                 int iValue = value;
 
@@ -477,7 +477,7 @@ namespace NorvoZo.Drawing
                 this.NormalizedAngle = iValue;
 
                 if (this.m_bIsReady == true)
-                    this.m_drwDrawing.pᜒ.hq(true, false, true, true, false);
+                    this.m_drwDrawing.Changes.EndChange(true, false, true, true, false);
             }
         }
 
@@ -492,20 +492,20 @@ namespace NorvoZo.Drawing
             set
             {
                 if (this.m_bIsReady == true)
-                    this.m_drwDrawing.pᜒ.ho();
+                    this.m_drwDrawing.Changes.BeginChange();
 
                 if (m_bAutoSize != (m_bAutoSize = value))
                 {
                     if (this.m_bIsReady == true)
                     {
-                        this.m_geData.ᜀ(ShapeEditor.EditAction.UserAutoSize);
+                        this.m_geData.OnEdit(ShapeEditor.EditAction.UserAutoSize);
 
                         this.HandleAutoSizeProperty();
                   
                         if (this.m_bSelected == true)
-                            this.m_drwDrawing.je();
+                            this.m_drwDrawing.Repaint();
 
-                        this.m_drwDrawing.pᜒ.hq(true, false, true, true, false);
+                        this.m_drwDrawing.Changes.EndChange(true, false, true, true, false);
                     }
                 }
             }
@@ -526,13 +526,13 @@ namespace NorvoZo.Drawing
                 
                 if (this.m_bIsReady == true)
                 {
-                    this.m_drwDrawing.pᜒ.ho();
+                    this.m_drwDrawing.Changes.BeginChange();
 
-                    if (this.m_geData.ᜀ(new RectangleD(value.X, value.Y, value.Width, value.Height, false), true, ShapeEditor.EditAction.Constraints, false) == true)
+                    if (this.m_geData.SetBounds(new RectangleD(value.X, value.Y, value.Width, value.Height, false), true, ShapeEditor.EditAction.Constraints, false) == true)
                         this.Update(true, false, true, true, false);
                 }
                 else
-                    this.m_geData.pᜋ = new RectangleD(value.X, value.Y, value.Width, value.Height, false);
+                    this.m_geData.Bounds = new RectangleD(value.X, value.Y, value.Width, value.Height, false);
             }
         }
 
@@ -542,7 +542,7 @@ namespace NorvoZo.Drawing
         {
             get
             {
-                return this.m_geData.pᜉ;
+                return this.m_geData.CanFitToCanvas;
             }
         }
 
@@ -557,7 +557,7 @@ namespace NorvoZo.Drawing
             set
             {   
                 if (this.m_bIsReady == true)
-                    this.m_drwDrawing.pᜒ.ho();
+                    this.m_drwDrawing.Changes.BeginChange();
 
                 this.ApplyFlip(value, true, false, true, true, false);                
             }
@@ -597,8 +597,8 @@ namespace NorvoZo.Drawing
         {
             get
             {
-                int iValueX = (int)Math.Round(this.m_geData.pᜋ.pᜈ.pᜁ, MidpointRounding.ToEven);
-                int iValueY = (int)Math.Round(this.m_geData.pᜋ.pᜈ.pᜂ, MidpointRounding.ToEven);
+                int iValueX = (int)Math.Round(this.m_geData.Bounds.Location.X, MidpointRounding.ToEven);
+                int iValueY = (int)Math.Round(this.m_geData.Bounds.Location.Y, MidpointRounding.ToEven);
                 
                 return new System.Drawing.Point(iValueX, iValueY);
             }
@@ -609,13 +609,13 @@ namespace NorvoZo.Drawing
                 
                 if (this.m_bIsReady == true)
                 {
-                    this.m_drwDrawing.pᜒ.ho();
+                    this.m_drwDrawing.Changes.BeginChange();
 
-                    if (this.m_geData.ᜀ(new Vertex(value.X, value.Y, false), true, ShapeEditor.EditAction.Constraints, false) == true)
+                    if (this.m_geData.SetLocation(new Vertex(value.X, value.Y, false), true, ShapeEditor.EditAction.Constraints, false) == true)
                         this.Update(true, false, true, true, false);
                 }
                 else
-                    this.m_geData.pᜋ = new RectangleD(value.X, value.Y, this.m_geData.pᜋ.pᜃ, this.m_geData.pᜋ.pᜂ, false);
+                    this.m_geData.Bounds = new RectangleD(value.X, value.Y, this.m_geData.Bounds.Width, this.m_geData.Bounds.Height, false);
             }
         }        
 
@@ -631,7 +631,7 @@ namespace NorvoZo.Drawing
             set
             {
                 if (this.m_bIsReady == true)
-                    this.m_drwDrawing.pᜒ.ho();
+                    this.m_drwDrawing.Changes.BeginChange();
 
                 this.ApplyMovable(value, true, false, true, true, false);
             }
@@ -663,7 +663,7 @@ namespace NorvoZo.Drawing
             set
             {
                 if (this.m_bIsReady == true)
-                    this.m_drwDrawing.pᜒ.ho();
+                    this.m_drwDrawing.Changes.BeginChange();
 
                 this.ApplySizable(value, true, false, true, true, false);
             }
@@ -675,8 +675,8 @@ namespace NorvoZo.Drawing
         {
             get
             {
-                int iValueWidth = (int)Math.Round(this.m_geData.pᜋ.pᜃ, MidpointRounding.ToEven);
-                int iValueHeight = (int)Math.Round(this.m_geData.pᜋ.pᜂ, MidpointRounding.ToEven);
+                int iValueWidth = (int)Math.Round(this.m_geData.Bounds.Width, MidpointRounding.ToEven);
+                int iValueHeight = (int)Math.Round(this.m_geData.Bounds.Height, MidpointRounding.ToEven);
                 
                 return new System.Drawing.Size(iValueWidth, iValueHeight);
             }
@@ -686,14 +686,14 @@ namespace NorvoZo.Drawing
                 
                 if (this.m_bIsReady == true)
                 {
-                    this.m_drwDrawing.pᜒ.ho();
+                    this.m_drwDrawing.Changes.BeginChange();
 
-                    if (this.m_geData.ᜀ(new SizeD(value.Width, value.Height, false), ShapeEditor.EditAction.Constraints) == true)
+                    if (this.m_geData.SetSize(new SizeD(value.Width, value.Height, false), ShapeEditor.EditAction.Constraints) == true)
                         this.Update(true, false, true, true, false);
 
                 }
                 else
-                    this.m_geData.pᜋ = new RectangleD(this.m_geData.pᜋ.pᜀ, this.m_geData.pᜋ.pᜁ, value.Width, value.Height, false);
+                    this.m_geData.Bounds = new RectangleD(this.m_geData.Bounds.X, this.m_geData.Bounds.Y, value.Width, value.Height, false);
             }
         }
 
@@ -708,25 +708,25 @@ namespace NorvoZo.Drawing
             set
             {
                 if (this.m_bIsReady == true)
-                    this.m_drwDrawing.pᜒ.ho();
+                    this.m_drwDrawing.Changes.BeginChange();
 
-                bool bHasTypeChanged = (this.m_enmType != value) || (this.m_geRenderer.pᜃ == null);
+                bool bHasTypeChanged = (this.m_enmType != value) || (this.m_geRenderer.Geometry == null);
 
                 if (bHasTypeChanged == true)
                 {
-                    this.m_geData.il();
+                    this.m_geData.ClearVertices();
 
                     this.m_enmType = value;
-                    this.m_geRenderer.ᜀ(this.m_enmType);
+                    this.m_geRenderer.ResetGeometry(this.m_enmType);
                     
                     if (this.m_bIsReady == true)
                     {
-                        this.m_geRenderer.pᜃ = this.m_drwDrawing.ᜀ(this, m_enmType);
+                        this.m_geRenderer.Geometry = this.m_drwDrawing.CreateGeometry(this, m_enmType);
 
-                        this.m_geRenderer.pᜃ.ᜀ();
+                        this.m_geRenderer.Geometry.Build();
 
-                        this.m_geData.ᜀ(ShapeEditor.EditAction.Type);
-                        this.m_geRenderer.ᜀ(1, 1);
+                        this.m_geData.OnEdit(ShapeEditor.EditAction.Type);
+                        this.m_geRenderer.UpdateMatrix(1, 1);
 
                         this.Update(true, false, true, true, false);
                     }
@@ -759,14 +759,14 @@ namespace NorvoZo.Drawing
                 set
                 {
                     if (this.m_shShape.Drawing != null)
-                        this.m_shShape.Drawing.pᜒ.ho();
+                        this.m_shShape.Drawing.Changes.BeginChange();
 
                     if (m_colColor != (m_colColor = value))
                     {
                         if (this.m_shShape.Drawing != null)
                         {
-                            this.m_shShape.Drawing.je();
-                            this.m_shShape.Drawing.pᜒ.hq(true, false, true, true, false);
+                            this.m_shShape.Drawing.Repaint();
+                            this.m_shShape.Drawing.Changes.EndChange(true, false, true, true, false);
                         }
                     }
                 }
@@ -819,14 +819,14 @@ namespace NorvoZo.Drawing
                 set
                 {
                     if (this.m_shShape.Drawing != null)
-                        this.m_shShape.Drawing.pᜒ.ho();
+                        this.m_shShape.Drawing.Changes.BeginChange();
 
                     if (this.m_colColor != (this.m_colColor = value))
                     {
                         if (this.m_shShape.Drawing != null)
                         {
-                            this.m_shShape.Drawing.je();
-                            this.m_shShape.Drawing.pᜒ.hq(true, false, true, true, false);
+                            this.m_shShape.Drawing.Repaint();
+                            this.m_shShape.Drawing.Changes.EndChange(true, false, true, true, false);
                         }
                     }
                 }
@@ -843,18 +843,18 @@ namespace NorvoZo.Drawing
                 set
                 {
                     if (this.m_shShape.Drawing != null)
-                        this.m_shShape.Drawing.pᜒ.ho();
+                        this.m_shShape.Drawing.Changes.BeginChange();
 
                     if (this.m_iWidth != (this.m_iWidth = value))
                     {
                         if (this.m_shShape.Drawing != null)
                         {
-                            this.m_shShape.Editor.ᜀ(ShapeEditor.EditAction.OutlineWidth);
+                            this.m_shShape.Editor.OnEdit(ShapeEditor.EditAction.OutlineWidth);
 
-                            this.m_shShape.Drawing.je();
-                            this.m_shShape.Drawing.pᜒ.hq(true, false, true, true, false);
+                            this.m_shShape.Drawing.Repaint();
+                            this.m_shShape.Drawing.Changes.EndChange(true, false, true, true, false);
 
-                            this.m_shShape.Drawing.iu();
+                            this.m_shShape.Drawing.ResetImage();
                         }
                     }
                 }

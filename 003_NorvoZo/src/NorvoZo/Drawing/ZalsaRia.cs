@@ -27,7 +27,7 @@ namespace NorvoZo.Drawing
         private UndoHistory m_uhHistory = null;
         private byte[] m_bytCurrentSnapshot = null;
         private bool m_bRestoring = false;
-        private bool m_bFlag = true;
+        private bool m_bCanFitToCanvas = true;
 
         /// <summary>Initializes a new instance of the <see cref="T:NorvoZo.Drawing.ZalsaRia" /> class.</summary>
         /// <param name="canvasSize">Size of the canvas.</param>
@@ -48,15 +48,15 @@ namespace NorvoZo.Drawing
             m_lstShapes.Add(shape);
             m_lstAddedShapes.Add(shape);
 
-            m_ctChanges.ho();
+            m_ctChanges.BeginChange();
 
             shape.Index = m_lstShapes.Count - 1;
             shape.Attach(this, true);
 
-            this.jf();
-            this.je();
+            this.UpdateLayout();
+            this.Repaint();
 
-            m_ctChanges.hq(true, false, true, true, false);
+            m_ctChanges.EndChange(true, false, true, true, false);
         }
 
         /// <summary>Gets whether a change can be undone.</summary>
@@ -85,26 +85,26 @@ namespace NorvoZo.Drawing
             return m_uhHistory.Redo();
         }
 
-        // a drawing-wide flag that starts true; the AutoSize handling of Shape clears and sets it
-        internal bool pᜏ
+        // whether the drawing can be fitted to the canvas: starts true; the AutoSize handling of Shape clears and sets it
+        internal bool CanFitToCanvas
         {
-            get { return m_bFlag; }
-            set { m_bFlag = value; }
+            get { return m_bCanFitToCanvas; }
+            set { m_bCanFitToCanvas = value; }
         }
 
         // tested for 0 by the AutoSize handling of Shape; nothing in this library makes it other than 0
-        internal int pᜎ
+        internal int AutoSizeLockCount
         {
             get { return 0; }
         }
 
-        internal ChangeTracker pᜒ
+        internal ChangeTracker Changes
         {
             get { return m_ctChanges; }
         }
 
         // the shapes of the drawing in index order
-        internal List<Shape> pᜓ
+        internal List<Shape> Shapes
         {
             get { return m_lstShapes; }
         }
@@ -135,22 +135,22 @@ namespace NorvoZo.Drawing
         }
 
         // repaint and dropping a rendered image are a host control's work; the drawing has none
-        internal void je()
+        internal void Repaint()
         {
         }
 
-        internal void iu()
+        internal void ResetImage()
         {
         }
 
         // lays the shapes out again: each rotates and flips about the centre of its bounds
-        internal void jf()
+        internal void UpdateLayout()
         {
             foreach (Shape shape in m_lstShapes)
-                shape.Transform.ᜀ(1, 1);
+                shape.Transform.UpdateMatrix(1, 1);
         }
 
-        internal ShapeGeometry ᜀ(Shape p_shShape, ShapeType p_enmType)
+        internal ShapeGeometry CreateGeometry(Shape p_shShape, ShapeType p_enmType)
         {
             return new ShapeGeometry(p_enmType);
         }
@@ -189,7 +189,7 @@ namespace NorvoZo.Drawing
                 if (!lstShapes.Contains(shape))
                 {
                     shape.IndexValue = -1;
-                    shape.Editor.pᜂ = null;
+                    shape.Editor.Drawing = null;
                 }
             }
 
@@ -202,8 +202,8 @@ namespace NorvoZo.Drawing
             m_bytCurrentSnapshot = p_msSnapshot.ToArray();
             m_bRestoring = false;
 
-            this.jf();
-            this.je();
+            this.UpdateLayout();
+            this.Repaint();
 
             m_ctChanges.Publish();
         }
@@ -217,7 +217,7 @@ namespace NorvoZo.Drawing
             if (shape.TypeValue != shape.SavedType)
             {
                 shape.TypeValue = shape.SavedType;
-                shape.Transform.ᜀ(shape.SavedType);
+                shape.Transform.ResetGeometry(shape.SavedType);
             }
 
             shape.ApplyMovable(shape.SavedMovable, false, false, false, false, false);
@@ -233,11 +233,11 @@ namespace NorvoZo.Drawing
             shape.SelectedValue = shape.SavedSelected;
             shape.IndexValue = shape.SavedIndex;
 
-            shape.Editor.pᜇ.Clear();
+            shape.Editor.Vertices.Clear();
             foreach (double dblValue in shape.SavedVertices)
-                shape.Editor.pᜇ.Add(dblValue);
+                shape.Editor.Vertices.Add(dblValue);
 
-            shape.Editor.pᜋ = new RectangleD(shape.SavedPosition.X, shape.SavedPosition.Y, shape.SavedSize.Width, shape.SavedSize.Height, false);
+            shape.Editor.Bounds = new RectangleD(shape.SavedPosition.X, shape.SavedPosition.Y, shape.SavedSize.Width, shape.SavedSize.Height, false);
 
             shape.AutoSizeValue = shape.SavedAutoSize;
 
