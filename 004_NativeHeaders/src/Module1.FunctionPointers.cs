@@ -33,7 +33,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static ModuleHandle GetInteropModuleHandle()
 	{
-		return typeof(ᜌ.ᢏ).Module.ModuleHandle;
+		return typeof(InteropModule.ModuleAnchor).Module.ModuleHandle;
 	}
 
 	[DebuggerStepThrough]
@@ -43,7 +43,7 @@ internal partial class Module1
 		RuntimeMethodHandle methodHandle;
 		ModuleHandle moduleHandle = GetInteropModuleHandle();
 		// The pointer value is read as a metadata token and resolved inside the module that holds
-		// ᜌ.ᢏ.
+		// InteropModule.ModuleAnchor.
 		methodHandle = moduleHandle.ResolveMethodHandle((int)method);
 		functionPointer = methodHandle.GetFunctionPointer();
 		return (delegate*<void*>) functionPointer.ToPointer();

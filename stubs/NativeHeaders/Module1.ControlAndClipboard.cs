@@ -35,7 +35,7 @@ internal static unsafe partial class Module1
     /// Creates a child control of the window hWndParent over the rectangle lprWnd and returns its
     /// handle, or null when hWndParent is not a window.
     /// </summary>
-    internal static LockTarget* ᜀ(LockTarget* hWndParent, uint uiId, ExtraInfo* lprWnd, ឱ* lpExParams)
+    internal static LockTarget* CreateControl(LockTarget* hWndParent, uint uiId, ExtraInfo* lprWnd, ExtraCreateParams* lpExParams)
     {
         Control parent = Control.FromHandle((IntPtr)hWndParent);
         if (parent == null)
@@ -56,7 +56,7 @@ internal static unsafe partial class Module1
     /// at most wArraySize of them, and returns how many it wrote. Kind 0 is the system clipboard,
     /// any other kind the component's own.
     /// </summary>
-    internal static ushort ᜀ(ushort wKindOfClipboard, ushort* arFormats, ushort wArraySize)
+    internal static ushort GetAvailableClipboardFormats(ushort wKindOfClipboard, ushort* arFormats, ushort wArraySize)
     {
         ushort count = 0;
         foreach (uint format in PasteFormats)
@@ -70,10 +70,10 @@ internal static unsafe partial class Module1
         return count;
     }
 
-    internal static int ᜀ(ushort wKindOfClipboard)
+    internal static int CanPaste(ushort wKindOfClipboard)
     {
         ushort* formats = stackalloc ushort[PasteFormats.Length];
-        return ᜀ(wKindOfClipboard, formats, (ushort)PasteFormats.Length) != 0 ? 1 : 0;
+        return GetAvailableClipboardFormats(wKindOfClipboard, formats, (ushort)PasteFormats.Length) != 0 ? 1 : 0;
     }
 
     /// <summary>
@@ -116,21 +116,21 @@ internal static unsafe partial class Module1
         return target;
     }
 
-    internal static NativeBlock.NativeToken* ᜀ(NativeBlock.NativeToken* target, NativeBlock.NativeToken* source)
+    internal static NativeBlock.NativeToken* CopyValue(NativeBlock.NativeToken* target, NativeBlock.NativeToken* source)
     {
         *(int*)target = *(int*)source;
         return target;
     }
 
     // The remaining native classes have no fields, so there is nothing to copy.
-    internal static NativeAnchor* ᜀ(NativeAnchor* target, NativeAnchor* source) => target;
-    internal static NativeCursor* ᜀ(NativeCursor* target, NativeCursor* source) => target;
-    internal static NativeSlot* ᜀ(NativeSlot* target, NativeSlot* source) => target;
-    internal static NativeMarker* ᜀ(NativeMarker* target, NativeMarker* source) => target;
-    internal static NativeLink* ᜀ(NativeLink* target, NativeLink* source) => target;
-    internal static NativeRegion* ᜀ(NativeRegion* target, NativeRegion* source) => target;
-    internal static NativePatch* ᜀ(NativePatch* target, NativePatch* source) => target;
-    internal static NativeSpan* ᜀ(NativeSpan* target, NativeSpan* source) => target;
+    internal static NativeAnchor* CopyValue(NativeAnchor* target, NativeAnchor* source) => target;
+    internal static NativeCursor* CopyValue(NativeCursor* target, NativeCursor* source) => target;
+    internal static NativeSlot* CopyValue(NativeSlot* target, NativeSlot* source) => target;
+    internal static NativeMarker* CopyValue(NativeMarker* target, NativeMarker* source) => target;
+    internal static NativeLink* CopyValue(NativeLink* target, NativeLink* source) => target;
+    internal static NativeRegion* CopyValue(NativeRegion* target, NativeRegion* source) => target;
+    internal static NativePatch* CopyValue(NativePatch* target, NativePatch* source) => target;
+    internal static NativeSpan* CopyValue(NativeSpan* target, NativeSpan* source) => target;
 
     internal static bool ut() => true;
     internal static void* rr(void* pointer) => pointer;

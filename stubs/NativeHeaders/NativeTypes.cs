@@ -5,7 +5,8 @@
 using System.Runtime.InteropServices;
 
 public struct LockTarget { }
-public struct ឱ { }
+/// <summary>Extra parameters for creating the control (CreateControl's lpExParams).</summary>
+public struct ExtraCreateParams { }
 /// <summary>A window rectangle: left, top, right, bottom.</summary>
 public struct ExtraInfo { public int Left, Top, Right, Bottom; }
 
@@ -26,9 +27,10 @@ internal struct TargetEe { } internal struct TargetEg { } internal struct Target
 internal struct TargetEm { } internal struct TargetEo { } internal struct TargetEq { } internal struct TargetEs { }
 internal struct TargetVz { }
 
-namespace ᜌ
+namespace InteropModule
 {
-    internal struct ᢏ { }
+    /// <summary>Marks the module whose metadata tokens ResolveFunctionPointer resolves.</summary>
+    internal struct ModuleAnchor { }
 }
 
 namespace Std

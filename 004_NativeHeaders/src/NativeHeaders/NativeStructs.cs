@@ -43,7 +43,7 @@ namespace NativeBlocks
 			[SpecialName]
 			public unsafe static void CopyFrom(NativeToken * target, NativeToken * source)
 			{
-				Module1.ᜀ(target, source);
+				Module1.CopyValue(target, source);
 			}
 		}
 	}
@@ -61,7 +61,7 @@ namespace NativeRecords
 		[SpecialName]
 		public unsafe static void CopyFrom(NativeAnchor * target, NativeAnchor * source)
 		{
-			Module1.ᜀ(target, source);
+			Module1.CopyValue(target, source);
 		}
 	}
 
@@ -71,7 +71,7 @@ namespace NativeRecords
 		[SpecialName]
 		public unsafe static void CopyFrom(NativeCursor * target, NativeCursor * source)
 		{
-			Module1.ᜀ(target, source);
+			Module1.CopyValue(target, source);
 		}
 	}
 
@@ -81,7 +81,7 @@ namespace NativeRecords
 		[SpecialName]
 		public unsafe static void CopyFrom(NativeSlot * target, NativeSlot * source)
 		{
-			Module1.ᜀ(target, source);
+			Module1.CopyValue(target, source);
 		}
 	}
 
@@ -91,7 +91,7 @@ namespace NativeRecords
 		[SpecialName]
 		public unsafe static void CopyFrom(NativeMarker * target, NativeMarker * source)
 		{
-			Module1.ᜀ(target, source);
+			Module1.CopyValue(target, source);
 		}
 	}
 
@@ -101,7 +101,7 @@ namespace NativeRecords
 		[SpecialName]
 		public unsafe static void CopyFrom(NativeLink * target, NativeLink * source)
 		{
-			Module1.ᜀ(target, source);
+			Module1.CopyValue(target, source);
 		}
 	}
 
@@ -111,7 +111,7 @@ namespace NativeRecords
 		[SpecialName]
 		public unsafe static void CopyFrom(NativeRegion * target, NativeRegion * source)
 		{
-			Module1.ᜀ(target, source);
+			Module1.CopyValue(target, source);
 		}
 	}
 
@@ -165,7 +165,7 @@ namespace NativeRecords
 		[SpecialName]
 		public unsafe static void CopyFrom(NativePatch * target, NativePatch * source)
 		{
-			Module1.ᜀ(target, source);
+			Module1.CopyValue(target, source);
 		}
 	}
 
@@ -175,7 +175,7 @@ namespace NativeRecords
 		[SpecialName]
 		public unsafe static void CopyFrom(NativeSpan * target, NativeSpan * source)
 		{
-			Module1.ᜀ(target, source);
+			Module1.CopyValue(target, source);
 		}
 	}
 

@@ -10,9 +10,9 @@ namespace NorvoZo;
 /// </summary>
 public class ImageControl
 {
-	public unsafe static LockTarget* CreateControl(LockTarget* hWndParent, uint uiId, ExtraInfo* lprWnd, ឱ* lpExParams)
+	public unsafe static LockTarget* CreateControl(LockTarget* hWndParent, uint uiId, ExtraInfo* lprWnd, ExtraCreateParams* lpExParams)
 	{
-		LockTarget* value = Module1.ᜀ(hWndParent, uiId, lprWnd, lpExParams);
+		LockTarget* value = Module1.CreateControl(hWndParent, uiId, lprWnd, lpExParams);
 		return value;
 	}
 
@@ -52,13 +52,13 @@ public class ImageControl
 	/// </summary>
 	public unsafe static ushort GetAvailableClipboardFormats(ushort wKindOfClipboard, ushort* arFormats, ushort wArraySize)
 	{
-		ushort value = Module1.ᜀ(wKindOfClipboard, arFormats, wArraySize);
+		ushort value = Module1.GetAvailableClipboardFormats(wKindOfClipboard, arFormats, wArraySize);
 		return value;
 	}
 
 	public static int CanPaste(ushort wKindOfClipboard)
 	{
-		int value = Module1.ᜀ(wKindOfClipboard);
+		int value = Module1.CanPaste(wKindOfClipboard);
 		return value;
 	}
 
