@@ -12,17 +12,16 @@ using NativeRecords;
 internal partial class Module1
 {
 	/// <summary>
-	/// Allocation happens only when ut() returns true. The method still returns 1 either way, so
+	/// Allocation happens only when ShouldAllocateNativeBuffer() returns true. The method still returns 1 either way, so
 	/// callers cannot tell whether the buffer exists.
 	/// </summary>
 	[DebuggerStepThrough]
 	internal unsafe static int InitializeNativeBuffer()
 	{
-		bool expected = true;
-		if (ut() == expected)
+		if (ShouldAllocateNativeBuffer())
 		{
 			IntPtr ptr = Marshal.AllocHGlobal(128);
-			AllocatedBuffer = (delegate*<void> *) rr(ptr.ToPointer());
+			AllocatedBuffer = (delegate*<void> *) EncodePointer(ptr.ToPointer());
 			// Both fields start at the same address.
 			BufferAlias = AllocatedBuffer;
 			BufferSize = 32u;

@@ -817,7 +817,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static void ActivateDefault()
+    internal static void ClearInternalClipboard()
     {
         SetActive(true);
     }

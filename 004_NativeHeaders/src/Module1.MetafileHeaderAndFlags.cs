@@ -484,13 +484,13 @@ internal partial class Module1
         return memory;
     }
 
-    internal static int GetVersionOne()
+    internal static int FreeAllLibraries()
     {
         int version = 1;
         return version;
     }
 
-    internal static int GetDefaultSize()
+    internal static int GetVersion()
     {
         int size = 700;
         return size;

@@ -80,7 +80,7 @@ internal static unsafe partial class Module1
     /// The import filters: "description|patterns" pairs joined by '|' (a file dialog's Filter), one
     /// pair for each image format this machine can read.
     /// </summary>
-    internal static void* ul()
+    internal static void* GetImportFilters()
     {
         return FilterList(ref importFilters, ImageCodecInfo.GetImageDecoders());
     }
@@ -88,7 +88,7 @@ internal static unsafe partial class Module1
     /// <summary>
     /// The export filters, in the same form, for each image format this machine can write.
     /// </summary>
-    internal static void* xg()
+    internal static void* GetExportFilters()
     {
         return FilterList(ref exportFilters, ImageCodecInfo.GetImageEncoders());
     }
@@ -132,8 +132,9 @@ internal static unsafe partial class Module1
     internal static NativePatch* CopyValue(NativePatch* target, NativePatch* source) => target;
     internal static NativeSpan* CopyValue(NativeSpan* target, NativeSpan* source) => target;
 
-    internal static bool ut() => true;
-    internal static void* rr(void* pointer) => pointer;
+    internal static bool ShouldAllocateNativeBuffer() => true;
+    // The stand-in stores the buffer pointer unencoded.
+    internal static void* EncodePointer(void* pointer) => pointer;
 
     internal static uint GetLastErrorCode() => lastErrorCode;
     internal static void SetLastErrorCode(uint code, int unused) => lastErrorCode = code;

@@ -18,7 +18,7 @@ public class ImageControl
 
 	public static int FreeAllLibraries()
 	{
-		int value = Module1.GetVersionOne();
+		int value = Module1.FreeAllLibraries();
 		return value;
 	}
 
@@ -30,19 +30,19 @@ public class ImageControl
 
 	public static int GetVersion()
 	{
-		int value = Module1.GetDefaultSize();
+		int value = Module1.GetVersion();
 		return value;
 	}
 
 	public unsafe static void* GetImportFilters()
 	{
-		void* value = Module1.ul();
+		void* value = Module1.GetImportFilters();
 		return value;
 	}
 
 	public unsafe static void* GetExportFilters()
 	{
-		void* value = Module1.xg();
+		void* value = Module1.GetExportFilters();
 		return value;
 	}
 
@@ -67,6 +67,6 @@ public class ImageControl
 	/// </summary>
 	public static void ClearInternalClipboard()
 	{
-		Module1.ActivateDefault();
+		Module1.ClearInternalClipboard();
 	}
 }
