@@ -46,46 +46,32 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsBlockValid(void* block, uint size)
     {
-        bool result;
-        bool flag = CheckBlock(block, size);
-        result = flag;
-        return result;
+        return CheckBlock(block, size);
     }
 
     internal static unsafe void* AllocateRegion(uint size, uint flags)
     {
-        void* result;
-        void* ptr = AllocateRegionCore(size, flags);
-        result = ptr;
-        return result;
+        return AllocateRegionCore(size, flags);
     }
 
     internal static unsafe void* FreeHandle(void* handle)
     {
-        void* result;
-        void* ptr = FreeHandleCore(handle);
-        result = ptr;
-        return result;
+        return FreeHandleCore(handle);
     }
 
     internal static unsafe void* OpenHandle(void* handle)
     {
-        void* result;
-        void* ptr = OpenHandleCore(handle);
-        result = ptr;
-        return result;
+        return OpenHandleCore(handle);
     }
 
     internal static unsafe int GetHandleSize(void* handle)
     {
-        int result = GetHandleSizeCore(handle);
-        return result;
+        return GetHandleSizeCore(handle);
     }
 
     internal static unsafe uint GetHandleFlags(void* handle)
     {
-        uint result = GetHandleFlagsCore(handle);
-        return result;
+        return GetHandleFlagsCore(handle);
     }
 
     internal static void ClearErrors()
@@ -302,8 +288,7 @@ internal partial class Module1
     internal static unsafe bool IsFlagSet(NativeBlocks.NativeBlock.NativeToken* token)
     {
         // 8232 is 8 | 32 | 8192, which covers flags A and C plus bit 32.
-        bool result = HasAnyFlag(token, 8232u);
-        return result;
+        return HasAnyFlag(token, 8232u);
     }
 
     internal static unsafe NativeBlocks.NativeBlock.NativeToken* MergeFlagsPtr(NativeBlocks.NativeBlock.NativeToken* token, uint* flags)
@@ -1013,8 +998,7 @@ internal partial class Module1
 
     internal static unsafe uint* GetArrayListData(NativeRecords.ArrayList* list)
     {
-        uint* result = GetCursor2Data((NativeRecords.Cursor2*)list);
-        return result;
+        return GetCursor2Data((NativeRecords.Cursor2*)list);
     }
 
     internal static unsafe NativeRecords.ArrayList* PrepareArrayList(NativeRecords.ArrayList* list)

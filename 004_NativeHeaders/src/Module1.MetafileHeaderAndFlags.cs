@@ -179,8 +179,7 @@ internal partial class Module1
 
     internal static unsafe ByteStream* NullTailPointer()
     {
-        ByteStream* stream = null;
-        return stream;
+        return null;
     }
 
     /// <summary>
@@ -228,8 +227,7 @@ internal partial class Module1
 
     internal static unsafe Block* NullEntry()
     {
-        Block* entry = null;
-        return entry;
+        return null;
     }
 
     /// <summary>
@@ -462,8 +460,7 @@ internal partial class Module1
 
     internal static unsafe ByteStream* ReadBytesFromStart(ByteStream* stream)
     {
-        ByteStream* result = SeekStream(stream, 0);
-        return result;
+        return SeekStream(stream, 0);
     }
 
     internal static unsafe Block* GetValuePointer(NativeHandles.ResourceHandle* handle)
@@ -474,26 +471,22 @@ internal partial class Module1
 
     internal static unsafe void* AllocateDefault()
     {
-        void* memory = AllocateFrom(GetDefaultAllocator(), 0);
-        return memory;
+        return AllocateFrom(GetDefaultAllocator(), 0);
     }
 
     internal static unsafe void* AllocateAlternate()
     {
-        void* memory = AllocateFrom(GetAlternateAllocator(), 0);
-        return memory;
+        return AllocateFrom(GetAlternateAllocator(), 0);
     }
 
     internal static int FreeAllLibraries()
     {
-        int version = 1;
-        return version;
+        return 1;
     }
 
     internal static int GetVersion()
     {
-        int size = 700;
-        return size;
+        return 700;
     }
 
     /// <summary>
@@ -510,8 +503,7 @@ internal partial class Module1
             status = ((int)code) & 16777215;
             SetLastErrorCode(0u, 0);
         }
-        int result = status;
-        return result;
+        return status;
     }
 
     internal static unsafe NativeBlocks.Block.BlockHeader* ClearCount(NativeBlocks.Block.BlockHeader* header)
@@ -544,14 +536,12 @@ internal partial class Module1
 
     internal static unsafe uint ReadFromBuffer(NativeBlocks.BufferReader* reader, byte* data)
     {
-        uint result = ReadIntoBuffer(data, (NativeRecords.Buffer*)((byte*)reader + 20));
-        return result;
+        return ReadIntoBuffer(data, (NativeRecords.Buffer*)((byte*)reader + 20));
     }
 
     internal static unsafe uint ReadAlternateBuffer(NativeBlocks.AlternateReader* reader, byte* data)
     {
-        uint result = ReadIntoBufferAlternate(data, (NativeRecords.Buffer*)((byte*)reader + 20));
-        return result;
+        return ReadIntoBufferAlternate(data, (NativeRecords.Buffer*)((byte*)reader + 20));
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -636,8 +626,7 @@ internal partial class Module1
 
     internal static unsafe int ReadCharacters(char* text, TextSource* source)
     {
-        int result = CountCharacters(text, source);
-        return result;
+        return CountCharacters(text, source);
     }
 
     /// <summary>
@@ -645,8 +634,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void* GetInvalidHandle()
     {
-        void* handle = (void*)(-1);
-        return handle;
+        return (void*)(-1);
     }
 
     internal static unsafe void ReleaseHandle(void* handle)
@@ -933,43 +921,37 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool HasBits3(NativeBlocks.NativeBlock.Flags* flags)
     {
-        bool result = HasAnyBits(flags, 3u);
-        return result;
+        return HasAnyBits(flags, 3u);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool HasBits12(NativeBlocks.NativeBlock.Flags* flags)
     {
-        bool result = HasAnyBits(flags, 12u);
-        return result;
+        return HasAnyBits(flags, 12u);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool HasBits48(NativeBlocks.NativeBlock.Flags* flags)
     {
-        bool result = HasAnyBits(flags, 48u);
-        return result;
+        return HasAnyBits(flags, 48u);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool HasBits1536(NativeBlocks.NativeBlock.Flags* flags)
     {
-        bool result = HasAnyBits(flags, 1536u);
-        return result;
+        return HasAnyBits(flags, 1536u);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool HasBits6144(NativeBlocks.NativeBlock.Flags* flags)
     {
-        bool result = HasAnyBits(flags, 6144u);
-        return result;
+        return HasAnyBits(flags, 6144u);
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool HasBits24576(NativeBlocks.NativeBlock.Flags* flags)
     {
-        bool result = HasAnyBits(flags, 24576u);
-        return result;
+        return HasAnyBits(flags, 24576u);
     }
 
     /// <summary>
@@ -1039,8 +1021,7 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool HasBits6207(NativeBlocks.NativeBlock.Flags* flags)
     {
-        bool result = HasAnyBits(flags, 6207u);
-        return result;
+        return HasAnyBits(flags, 6207u);
     }
 
     /// <summary>
@@ -1049,8 +1030,7 @@ internal partial class Module1
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool HasBitsEqual2052(NativeBlocks.NativeBlock.Flags* flags)
     {
-        bool result = HasMaskedValue(flags, 2052u, 4u);
-        return result;
+        return HasMaskedValue(flags, 2052u, 4u);
     }
 
     internal static unsafe NativeBlocks.NativeBlock.Flags* ResetToDefault(NativeBlocks.NativeBlock.Flags* flags)

@@ -22,9 +22,7 @@ internal partial class Module1
 
     internal static unsafe void* NullPointer()
     {
-        void* pointer;
-        pointer = null;
-        return pointer;
+        return null;
     }
 
     internal static unsafe void DestroyBlock(Block* block)

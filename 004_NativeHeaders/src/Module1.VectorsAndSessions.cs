@@ -114,8 +114,7 @@ internal unsafe partial class Module1
 
     internal static ContainerProxy* AllocateProxies(ProxyAllocator* allocator,  uint count)
     {
-        ContainerProxy* result = AllocateContainerProxies(count, null);
-        return result;
+        return AllocateContainerProxies(count, null);
     }
 
     internal static uint RecordAllocatorMaxSize(RecordAllocator* allocator)
@@ -164,20 +163,17 @@ internal unsafe partial class Module1
 
     internal static NativeString* CopyStringsInto(StringVector* vector, NativeString* first, NativeString* last,  NativeString* destination)
     {
-        NativeString* result = UninitializedCopyStrings(first, last,  destination,  (StringAllocator*) ((nint)vector + 8));
-        return result;
+        return UninitializedCopyStrings(first, last,  destination,  (StringAllocator*) ((nint)vector + 8));
     }
 
     internal static Record* CopyRecordsInto(RecordVector* vector, Record* first, Record* last,  Record* destination)
     {
-        Record* result = UninitializedCopyRecords(first, last,  destination,  (RecordAllocator*) ((nint)vector + 8));
-        return result;
+        return UninitializedCopyRecords(first, last,  destination,  (RecordAllocator*) ((nint)vector + 8));
     }
 
     internal static NativeString* MoveStringsInto(StringVector* vector, NativeString* first, NativeString* last,  NativeString* destination)
     {
-        NativeString* result = UninitializedMoveStrings(first, last,  destination,  (StringAllocator*) ((nint)vector + 8));
-        return result;
+        return UninitializedMoveStrings(first, last,  destination,  (StringAllocator*) ((nint)vector + 8));
     }
 
     internal static ProxyAllocator* ConstructProxyAllocator(ProxyAllocator* allocator,  StringAllocator* source)
@@ -217,8 +213,7 @@ internal unsafe partial class Module1
 
     internal static NonScalarPointerTag StringPointerTag(NativeString** first, NativeString** last)
     {
-        NonScalarPointerTag tag = new NonScalarPointerTag();
-        return tag;
+        return new NonScalarPointerTag();
     }
 
     internal static void DestroyStrings(NativeString* first, NativeString* last, StringAllocator* allocator, NonScalarPointerTag tag)
@@ -248,8 +243,7 @@ internal unsafe partial class Module1
 
     internal static NonScalarPointerTag RecordPointerTag(Record** first, Record** last)
     {
-        NonScalarPointerTag tag = new NonScalarPointerTag();
-        return tag;
+        return new NonScalarPointerTag();
     }
 
     internal static void FillRecords(Record* first, Record* last, Record* value)
@@ -265,8 +259,7 @@ internal unsafe partial class Module1
 
     internal static UndefinedMoveTag RecordMoveCategory(Record** pointer)
     {
-        UndefinedMoveTag tag = new UndefinedMoveTag();
-        return tag;
+        return new UndefinedMoveTag();
     }
 
     internal static void FillStrings(NativeString* first, NativeString* last, NativeString* value)
@@ -281,8 +274,7 @@ internal unsafe partial class Module1
 
     internal static SwapMoveTag StringMoveCategory(NativeString** pointer)
     {
-        SwapMoveTag tag = new SwapMoveTag();
-        return tag;
+        return new SwapMoveTag();
     }
 
     internal static void DestroyRecords(Record* first,Record* last,  RecordAllocator* allocator, NonScalarPointerTag tag)
@@ -375,8 +367,7 @@ internal unsafe partial class Module1
 
     internal static Record* UninitializedMoveRecords(Record* first, Record* last, Record* destination,  RecordAllocator* allocator, UndefinedMoveTag moveTag, RangeCheckedTag rangeTag)
     {
-        Record* result = UninitializedMoveRecords(first, last, destination, allocator);
-        return result;
+        return UninitializedMoveRecords(first, last, destination, allocator);
     }
 
     /// <summary>
@@ -462,8 +453,7 @@ internal unsafe partial class Module1
 
     internal static char* DereferenceStringIterator(StringIterator* iterator)
     {
-        char* result = DereferenceStringConstIterator((StringConstIterator*) iterator);
-        return result;
+        return DereferenceStringConstIterator((StringConstIterator*) iterator);
     }
 
     internal static StringIterator* IncrementStringIterator(StringIterator* iterator)
@@ -710,8 +700,7 @@ internal unsafe partial class Module1
 
     internal static NativeContext* NullContext()
     {
-        NativeContext* context = null;
-        return context;
+        return null;
     }
 
     internal static void Release(NativeStream* stream)

@@ -12,38 +12,32 @@ public class ImageControl
 {
 	public unsafe static LockTarget* CreateControl(LockTarget* hWndParent, uint uiId, ExtraInfo* lprWnd, ExtraCreateParams* lpExParams)
 	{
-		LockTarget* value = Module1.CreateControl(hWndParent, uiId, lprWnd, lpExParams);
-		return value;
+		return Module1.CreateControl(hWndParent, uiId, lprWnd, lpExParams);
 	}
 
 	public static int FreeAllLibraries()
 	{
-		int value = Module1.FreeAllLibraries();
-		return value;
+		return Module1.FreeAllLibraries();
 	}
 
 	public static int GetErrorCode()
 	{
-		int value = Module1.ReadStatusCode();
-		return value;
+		return Module1.ReadStatusCode();
 	}
 
 	public static int GetVersion()
 	{
-		int value = Module1.GetVersion();
-		return value;
+		return Module1.GetVersion();
 	}
 
 	public unsafe static void* GetImportFilters()
 	{
-		void* value = Module1.GetImportFilters();
-		return value;
+		return Module1.GetImportFilters();
 	}
 
 	public unsafe static void* GetExportFilters()
 	{
-		void* value = Module1.GetExportFilters();
-		return value;
+		return Module1.GetExportFilters();
 	}
 
 	/// <summary>
@@ -52,14 +46,12 @@ public class ImageControl
 	/// </summary>
 	public unsafe static ushort GetAvailableClipboardFormats(ushort wKindOfClipboard, ushort* arFormats, ushort wArraySize)
 	{
-		ushort value = Module1.GetAvailableClipboardFormats(wKindOfClipboard, arFormats, wArraySize);
-		return value;
+		return Module1.GetAvailableClipboardFormats(wKindOfClipboard, arFormats, wArraySize);
 	}
 
 	public static int CanPaste(ushort wKindOfClipboard)
 	{
-		int value = Module1.CanPaste(wKindOfClipboard);
-		return value;
+		return Module1.CanPaste(wKindOfClipboard);
 	}
 
 	/// <summary>
