@@ -407,25 +407,25 @@ internal partial class Module1
         {
             *(int*)((nint)block + 556) = 0;
         }
-        else if (*(int*)((nint)block + 556) != 0 && GetLockCount((uint)(*(int*)((nint)block + 556)), useShared) != 0 && GetHandleLockState((LockTarget*)*(int*)((nint)block + 480), useShared) != 0)
+        else if (*(int*)((nint)block + 556) != 0 && CountLocks((uint)(*(int*)((nint)block + 556)), useShared) != 0 && TryLock((LockTarget*)*(int*)((nint)block + 480), useShared) != 0)
         {
-            // GetHandleLockState in the condition took the lock. Pending work runs before the
-            // captured state is dispatched, and GetActiveCount then releases the lock.
+            // TryLock in the condition took the lock. Pending work runs before the captured state
+            // is dispatched, and TryUnlock then releases the lock.
             ptr = CaptureState(block, useShared);
-            GetPendingCount(useShared);
+            RunPending(useShared);
             if (ptr != null)
             {
                 DispatchState((uint)(*(int*)((nint)block + 556)), ptr, useShared);
             }
 
-            GetActiveCount(useShared);
+            TryUnlock(useShared);
         }
         else
         {
             *(int*)((nint)block + 556) = 0;
             // If the lock could not be taken or nothing is queued, the id is cleared and the queue
-            // is given another chance through SetActive.
-            SetActive(useShared);
+            // is given another chance through ProcessPendingLock.
+            ProcessPendingLock(useShared);
         }
     }
 
@@ -500,7 +500,7 @@ internal partial class Module1
         SetSlot(slot, 0u, null);
     }
 
-    internal static unsafe LockTarget* GetLockableValue(NativeSync.LockableHandle* lockable)
+    internal static unsafe LockTarget* GetLockTarget(NativeSync.LockableHandle* lockable)
     {
         LockTarget* result = (LockTarget*)*(int*)((nint)lockable + 28);
         return result;
@@ -599,7 +599,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void ShutdownCurrent()
+    internal static unsafe void ShutdownSharedLock()
     {
         NativeSync.LockableHandle* ptr = sharedLock;
         // sharedLock is cleared before teardown, so callers using the shared path see null and
@@ -609,14 +609,14 @@ internal partial class Module1
         {
             ResetLockable(ptr);
             NativeSync.LockableHandle* ptr2 = ptr;
-            void* ptr3 = ((ptr2 == null) ? null : GetLockedHandle(ptr2, 1u));
+            void* ptr3 = ((ptr2 == null) ? null : DeleteLockable(ptr2, 1u));
         }
     }
 
     /// <summary>
     /// Always destroys the lock. The memory is freed only when bit 0 of flags is set.
     /// </summary>
-    internal static unsafe void* GetLockedHandle(NativeSync.LockableHandle* lockable, uint flags)
+    internal static unsafe void* DeleteLockable(NativeSync.LockableHandle* lockable, uint flags)
     {
         DestroyLockable(lockable);
         if ((flags & 1u) != 0u)
@@ -628,7 +628,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void SetActive([MarshalAs(UnmanagedType.U1)] bool useShared)
+    internal static unsafe void ProcessPendingLock([MarshalAs(UnmanagedType.U1)] bool useShared)
     {
         if (useShared)
         {
@@ -650,7 +650,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void SetHandleState(LockTarget* target, [MarshalAs(UnmanagedType.U1)] bool useShared)
+    internal static unsafe void SetLockTarget(LockTarget* target, [MarshalAs(UnmanagedType.U1)] bool useShared)
     {
         if (useShared)
         {
@@ -661,15 +661,15 @@ internal partial class Module1
         }
         else if ((nint)target == (nint)GetCurrentTarget(true))
         {
-            SetActive(true);
+            ProcessPendingLock(true);
         }
     }
 
     /// <summary>
-    /// Despite the name, this releases the lock (TryUnlock or UnlockCore). On the shared path it
-    /// returns 0 when there is no shared lock.
+    /// Releases the lock (TryUnlock or UnlockCore). On the shared path it returns 0 when there is
+    /// no shared lock.
     /// </summary>
-    internal static unsafe int GetActiveCount([MarshalAs(UnmanagedType.U1)] bool useShared)
+    internal static unsafe int TryUnlock([MarshalAs(UnmanagedType.U1)] bool useShared)
     {
         int result;
         if (useShared)
@@ -695,10 +695,9 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Runs queued work, not just a count. On the shared path it returns 0 when there is no shared
-    /// lock.
+    /// Runs queued work. On the shared path it returns 0 when there is no shared lock.
     /// </summary>
-    internal static unsafe int GetPendingCount([MarshalAs(UnmanagedType.U1)] bool useShared)
+    internal static unsafe int RunPending([MarshalAs(UnmanagedType.U1)] bool useShared)
     {
         int result;
         if (useShared)
@@ -723,7 +722,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe uint GetStateValue(uint id, [MarshalAs(UnmanagedType.U1)] bool useShared)
+    internal static unsafe uint GetLockValue(uint id, [MarshalAs(UnmanagedType.U1)] bool useShared)
     {
         uint result;
         if (useShared)
@@ -748,7 +747,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe int GetLockCount(uint id, [MarshalAs(UnmanagedType.U1)] bool useShared)
+    internal static unsafe int CountLocks(uint id, [MarshalAs(UnmanagedType.U1)] bool useShared)
     {
         int result;
         if (useShared)
@@ -777,7 +776,7 @@ internal partial class Module1
     /// Takes the lock for target. Returns 1 on success, and 0 on the shared path when there is no
     /// shared lock.
     /// </summary>
-    internal static unsafe int GetHandleLockState(LockTarget* target, [MarshalAs(UnmanagedType.U1)] bool useShared)
+    internal static unsafe int TryLock(LockTarget* target, [MarshalAs(UnmanagedType.U1)] bool useShared)
     {
         int result;
         if (useShared)
@@ -804,7 +803,7 @@ internal partial class Module1
 
     internal static void ClearInternalClipboard()
     {
-        SetActive(true);
+        ProcessPendingLock(true);
     }
 
     internal static unsafe NativePointers.ChildHandle* SetPointer(NativePointers.ChildHandle* handle, ByteStream* stream)

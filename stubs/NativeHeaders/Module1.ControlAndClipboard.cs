@@ -61,7 +61,7 @@ internal static unsafe partial class Module1
         ushort count = 0;
         foreach (uint format in PasteFormats)
         {
-            if (count < wArraySize && GetLockCount(format, wKindOfClipboard != 0) != 0)
+            if (count < wArraySize && CountLocks(format, wKindOfClipboard != 0) != 0)
             {
                 arFormats[count++] = (ushort)format;
             }
