@@ -88,7 +88,7 @@ internal static unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool ValidateHeaderSize(NativeHandles.HeadPointerHolder* param)
+    internal static bool IsHeadPointerNull(NativeHandles.HeadPointerHolder* param)
     {
         // The stored word is zero-extended from 32 bits before being compared with
         // NullHeadPointer(), so this is true only when the holder holds exactly that value.
@@ -96,7 +96,7 @@ internal static unsafe partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool ValidateHeaderSizeB(NativeHandles.ChildHandle* param)
+    internal static bool IsTailPointerNull(NativeHandles.ChildHandle* param)
     {
         return (nint)(nuint)(uint)(*(int*)param) == (nint)NullTailPointer();
     }
@@ -109,7 +109,7 @@ internal static unsafe partial class Module1
         return (NativeRecords.Buffer*)((nint)param + 20);
     }
 
-    internal static NativeRecords.Buffer* GetInnerBlockW(NativeBlocks.AlternateReader* param)
+    internal static NativeRecords.Buffer* GetInnerBlock(NativeBlocks.AlternateReader* param)
     {
         return (NativeRecords.Buffer*)((nint)param + 20);
     }
@@ -128,7 +128,7 @@ internal static unsafe partial class Module1
             break;
         case 3:
             NativeBlocks.AlternateReader* alternateReader = (NativeBlocks.AlternateReader*)(void*)block;
-            *(int*)(void*)param = ReadBufferValue(GetBufferData(GetInnerBlockW(alternateReader)));
+            *(int*)(void*)param = ReadBufferValue(GetBufferData(GetInnerBlock(alternateReader)));
             break;
         }
     }
@@ -164,7 +164,7 @@ internal static unsafe partial class Module1
         return param;
     }
 
-    internal static void DisposeCb(NativeRecords.CharVectorOwner* param)
+    internal static void DisposeCharVectorOwner(NativeRecords.CharVectorOwner* param)
     {
         DisposeCharVectorBase((NativeRecords.CharVectorBase*)param);
     }
@@ -531,13 +531,13 @@ internal static unsafe partial class Module1
         return param;
     }
 
-    internal static NativeBlocks.RecordR* AssignR(NativeBlocks.RecordR* param, NativeBlocks.RecordR* source)
+    internal static NativeBlocks.RecordR* AssignRecord(NativeBlocks.RecordR* param, NativeBlocks.RecordR* source)
     {
         CopyRecord(param, source);
         return param;
     }
 
-    internal static void ResetR(NativeBlocks.RecordR* param)
+    internal static void ResetRecord(NativeBlocks.RecordR* param)
     {
         ReleaseRecord(param);
         ClearRecord(param);
@@ -596,9 +596,9 @@ internal static unsafe partial class Module1
     /// <summary>
     /// The base words are copied first, then the vector at +20 is assigned through AssignVector.
     /// </summary>
-    internal static NativeBlocks.ContainerHolder* AssignX(NativeBlocks.ContainerHolder* param, NativeBlocks.ContainerHolder* source)
+    internal static NativeBlocks.ContainerHolder* AssignContainerHolder(NativeBlocks.ContainerHolder* param, NativeBlocks.ContainerHolder* source)
     {
-        CopyT((NativeBlocks.Block*)param, (NativeBlocks.Block*)source);
+        CopyBlockWords((NativeBlocks.Block*)param, (NativeBlocks.Block*)source);
         AssignVector((NativeRecords.Vector*)((nint)param + 20), (NativeRecords.Vector*)((nint)source + 20));
         return param;
     }
@@ -606,7 +606,7 @@ internal static unsafe partial class Module1
     /// <summary>
     /// Copies only the words at +4 through +16; the destination keeps its own word at offset 0.
     /// </summary>
-    internal static NativeBlocks.Block* CopyT(NativeBlocks.Block* param, NativeBlocks.Block* source)
+    internal static NativeBlocks.Block* CopyBlockWords(NativeBlocks.Block* param, NativeBlocks.Block* source)
     {
         *(int*)((nint)param + 4) = *(int*)((nint)source + 4);
         *(int*)((nint)param + 8) = *(int*)((nint)source + 8);
@@ -624,12 +624,12 @@ internal static unsafe partial class Module1
         CloseHandleValue(GetHandleValue((NativeHandles.Handle*)((nint)param + 4)));
     }
 
-    internal static void ReleaseCv(NativeBlocks.HandleOwnerA* param)
+    internal static void ReleaseHandleOwner(NativeBlocks.HandleOwnerA* param)
     {
         CloseOwnedHandle((NativeBlocks.HandleOwner*)(void*)param);
     }
 
-    internal static void ReleaseCw(NativeBlocks.HandleOwnerB* param)
+    internal static void ReleaseHandleOwner(NativeBlocks.HandleOwnerB* param)
     {
         CloseOwnedHandle((NativeBlocks.HandleOwner*)(void*)param);
     }
@@ -654,7 +654,7 @@ internal static unsafe partial class Module1
         FreeMemory((void*)pointer);
     }
 
-    internal static NativeRecords.NativeFrame* IdentityDc(NativeRecords.NativeFrame* param)
+    internal static NativeRecords.NativeFrame* InitFrame(NativeRecords.NativeFrame* param)
     {
         return param;
     }
@@ -662,27 +662,27 @@ internal static unsafe partial class Module1
     /// <summary>
     /// Returns param and reads nothing from source.
     /// </summary>
-    internal static NativeRecords.NativeFrame* SetDc(NativeRecords.NativeFrame* param, NativeRecords.NativeFrame* source)
+    internal static NativeRecords.NativeFrame* AssignFrame(NativeRecords.NativeFrame* param, NativeRecords.NativeFrame* source)
     {
         return param;
     }
 
-    internal static NativeRecords.NativeGlyph* IdentityDd(NativeRecords.NativeGlyph* param)
+    internal static NativeRecords.NativeGlyph* InitGlyph(NativeRecords.NativeGlyph* param)
     {
         return param;
     }
 
-    internal static NativeRecords.NativeGlyph* SetDd(NativeRecords.NativeGlyph* param, NativeRecords.NativeGlyph* source)
+    internal static NativeRecords.NativeGlyph* AssignGlyph(NativeRecords.NativeGlyph* param, NativeRecords.NativeGlyph* source)
     {
         return param;
     }
 
-    internal static NativeRecords.NativeCell* IdentityDe(NativeRecords.NativeCell* param)
+    internal static NativeRecords.NativeCell* InitCell(NativeRecords.NativeCell* param)
     {
         return param;
     }
 
-    internal static NativeRecords.NativeCell* SetDe(NativeRecords.NativeCell* param, NativeRecords.NativeCell* source)
+    internal static NativeRecords.NativeCell* AssignCell(NativeRecords.NativeCell* param, NativeRecords.NativeCell* source)
     {
         return param;
     }
@@ -695,7 +695,7 @@ internal static unsafe partial class Module1
         FillMemory((void*)param, 0, 16u);
     }
 
-    internal static VariantValue* ResetG(VariantValue* param)
+    internal static VariantValue* ResetVariant(VariantValue* param)
     {
         InitVariant((VariantBase*)param);
         return param;
@@ -706,22 +706,22 @@ internal static unsafe partial class Module1
     /// old contents are cleared before the new tag is written, so data owned by the previous type
     /// is released first. When the tag already matches, only the payload is overwritten.
     /// </summary>
-    internal static VariantValue* SetGFloat(VariantValue* param, float value)
+    internal static VariantValue* SetVariantFloat(VariantValue* param, float value)
     {
         if (*(ushort*)param != 4)
         {
-            ReleaseG(param);
+            ReleaseVariant(param);
             *(short*)param = 4;
         }
         *(float*)((nint)param + 8) = value;
         return param;
     }
 
-    internal static VariantValue* SetGByte(VariantValue* param, byte value)
+    internal static VariantValue* SetVariantByte(VariantValue* param, byte value)
     {
         if (*(ushort*)param != 17)
         {
-            ReleaseG(param);
+            ReleaseVariant(param);
             *(short*)param = 17;
         }
         *(byte*)((nint)param + 8) = value;
@@ -729,15 +729,15 @@ internal static unsafe partial class Module1
     }
 
     /// <summary>
-    /// Routes the clear result through CheckResult. FreeG does the same clear but discards the
-    /// result.
+    /// Routes the clear result through CheckResult. FreeVariant does the same clear but discards
+    /// the result.
     /// </summary>
-    internal static void ReleaseG(VariantValue* param)
+    internal static void ReleaseVariant(VariantValue* param)
     {
         CheckResult(ClearVariant((VariantBase*)param));
     }
 
-    internal static void FreeG(VariantValue* param)
+    internal static void FreeVariant(VariantValue* param)
     {
         ClearVariant((VariantBase*)param);
     }
@@ -767,7 +767,7 @@ internal static unsafe partial class Module1
         reference &= -6291457;
     }
 
-    internal static void ReleaseDw(NativeBlocks.RawBlockOwner* param)
+    internal static void ReleaseRawBlockOwner(NativeBlocks.RawBlockOwner* param)
     {
         FreeRawBlock((RawBlock*)param);
     }
@@ -881,7 +881,7 @@ internal static unsafe partial class Module1
         return (TargetDx*)(*(int*)(void*)param);
     }
 
-    internal static HolderVz* ResetVy(HolderVz* param)
+    internal static HolderVz* ResetVz(HolderVz* param)
     {
         *(int*)(void*)param = 0;
         return param;
@@ -892,7 +892,7 @@ internal static unsafe partial class Module1
         ReleasePointerVz(param);
     }
 
-    internal static TargetVz** TakeWaAddress(HolderVz* param)
+    internal static TargetVz** TakeVzAddress(HolderVz* param)
     {
         ReleasePointerVz(param);
         *(int*)(void*)param = 0;
@@ -1230,17 +1230,17 @@ internal static unsafe partial class Module1
         return (TargetEs*)(*(int*)(void*)param);
     }
 
-    internal static void ReleaseDu(ByteDeleter* param, byte* pointer)
+    internal static void ReleaseBytes(ByteDeleter* param, byte* pointer)
     {
         FreeMemory((void*)pointer);
     }
 
-    internal static NativeRecords.NativeTrack* IdentityEu(NativeRecords.NativeTrack* param)
+    internal static NativeRecords.NativeTrack* InitTrack(NativeRecords.NativeTrack* param)
     {
         return param;
     }
 
-    internal static NativeRecords.NativeTrack* SetEu(NativeRecords.NativeTrack* param, NativeRecords.NativeTrack* source)
+    internal static NativeRecords.NativeTrack* AssignTrack(NativeRecords.NativeTrack* param, NativeRecords.NativeTrack* source)
     {
         return param;
     }

@@ -212,7 +212,7 @@ internal partial class Module1
         return result2;
     }
 
-    internal static unsafe void InitializeTimer(NativeBlocks.ContextNode* node, ByteStream* stream)
+    internal static unsafe void AttachStream(NativeBlocks.ContextNode* node, ByteStream* stream)
     {
         AssignHead((NativePointers.HeadPointerHolder*)node, NullHeadPointer());
         SetPointer((NativePointers.ChildHandle*)((nint)node + 4), stream);
@@ -314,8 +314,8 @@ internal partial class Module1
         bool result = false;
         if (TryLoadStream(block, (ByteStream*)source))
         {
-            InitializeTimer((NativeBlocks.ContextNode*)((nint)block + 104), ReadBytesFromStart((ByteStream*)source));
-            // Offset 108 is the child handle of the node at 104 that InitializeTimer just filled,
+            AttachStream((NativeBlocks.ContextNode*)((nint)block + 104), ReadBytesFromStart((ByteStream*)source));
+            // Offset 108 is the child handle of the node at 104 that AttachStream just filled,
             // so flag C records whether a stream was loaded.
             result = IsTailNotNull((NativePointers.ChildHandle*)((nint)block + 108));
             SetFlagC((NativeBlocks.NativeBlock.NativeToken*)((nint)block + 488), result);
@@ -326,7 +326,7 @@ internal partial class Module1
         return result2;
     }
 
-    internal static unsafe void UpdateTiming(NativeBlocks.NativeBlock* block)
+    internal static unsafe void UpdateUnitsPerInch(NativeBlocks.NativeBlock* block)
     {
         Block* ptr = null;
         *(int*)((nint)block + 116) = 0;

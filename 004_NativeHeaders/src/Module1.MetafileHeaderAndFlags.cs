@@ -721,14 +721,14 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe NativeBlocks.SlotT* AssignFromS(NativeBlocks.SlotT* target, NativeBlocks.SlotT* source)
+    internal static unsafe NativeBlocks.SlotT* AssignSlot(NativeBlocks.SlotT* target, NativeBlocks.SlotT* source)
     {
         CopySlotT(target, source);
         NativeBlocks.SlotT* result = target;
         return result;
     }
 
-    internal static unsafe NativeBlocks.SlotS* AssignFromY(NativeBlocks.SlotS* target, NativeBlocks.SlotS* source)
+    internal static unsafe NativeBlocks.SlotS* AssignSlot(NativeBlocks.SlotS* target, NativeBlocks.SlotS* source)
     {
         CopySlotS(target, source);
         NativeBlocks.SlotS* result = target;
@@ -739,7 +739,7 @@ internal partial class Module1
     internal static unsafe bool IsFullyReleased(NativeBlocks.ContextNode* node)
     {
         int flag;
-        if (ValidateHeaderSize((NativeHandles.HeadPointerHolder*)node) && ValidateHeaderSizeB((NativeHandles.ChildHandle*)((byte*)node + 4)))
+        if (IsHeadPointerNull((NativeHandles.HeadPointerHolder*)node) && IsTailPointerNull((NativeHandles.ChildHandle*)((byte*)node + 4)))
         {
             flag = 1;
         }
@@ -751,7 +751,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe NativeBlocks.ContextNode* AssignFromZ(NativeBlocks.ContextNode* target, NativeBlocks.ContextNode* source)
+    internal static unsafe NativeBlocks.ContextNode* AssignContextNode(NativeBlocks.ContextNode* target, NativeBlocks.ContextNode* source)
     {
         CopyContextNode(target, source);
         NativeBlocks.ContextNode* result = target;

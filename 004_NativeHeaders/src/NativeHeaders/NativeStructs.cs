@@ -119,13 +119,13 @@ namespace NativeRecords
 	internal struct NativeFrame
 	{
 		/// <summary>
-		/// This routes to SetDc rather than the shared routine, so its copy is not interchangeable
-		/// with the others.
+		/// This routes to AssignFrame rather than the shared CopyValue, so its copy is not
+		/// interchangeable with the others.
 		/// </summary>
 		[SpecialName]
 		public unsafe static void CopyFrom(NativeFrame * target, NativeFrame * source)
 		{
-			Module1.SetDc(target, source);
+			Module1.AssignFrame(target, source);
 		}
 	}
 
@@ -135,7 +135,7 @@ namespace NativeRecords
 		[SpecialName]
 		public unsafe static void CopyFrom(NativeGlyph * target, NativeGlyph * source)
 		{
-			Module1.SetDd(target, source);
+			Module1.AssignGlyph(target, source);
 		}
 	}
 
@@ -145,7 +145,7 @@ namespace NativeRecords
 		[SpecialName]
 		public unsafe static void CopyFrom(NativeCell * target, NativeCell * source)
 		{
-			Module1.SetDe(target, source);
+			Module1.AssignCell(target, source);
 		}
 	}
 
@@ -155,7 +155,7 @@ namespace NativeRecords
 		[SpecialName]
 		public unsafe static void CopyFrom(NativeTrack * target, NativeTrack * source)
 		{
-			Module1.SetEu(target, source);
+			Module1.AssignTrack(target, source);
 		}
 	}
 
