@@ -230,9 +230,9 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Plays one metafile record; flags is the number of entries in the object table.
+    /// Plays one metafile record; objectCount is the number of entries in the object table.
     /// </summary>
-    internal static unsafe int DispatchRecord(Block* block, Element* objects, Node* record, int flags, int reserved)
+    internal static unsafe int DispatchRecord(Block* block, Element* objects, Node* record, int objectCount, int reserved)
     {
         int function, handled;
         handled = 1;
@@ -240,7 +240,7 @@ internal partial class Module1
         switch (function)
         {
             case 564:
-                if (*(ushort*)((nint)record + 6) < flags)
+                if (*(ushort*)((nint)record + 6) < objectCount)
                     SelectObjectEntry(block, *(int*)((nint)objects + *(ushort*)((nint)record + 6) * 4), 1);
                 break;
             case 38:
@@ -248,14 +248,14 @@ internal partial class Module1
                 if (*(ushort*)((nint)record + 6) == 9)
                     handled = 0;
                 else
-                    PlayDefaultRecord(block, objects, record, (uint)flags);
+                    PlayDefaultRecord(block, objects, record, (uint)objectCount);
                 break;
             case 1574:
                 if (*(ushort*)((nint)record + 6) != 9)
-                    PlayDefaultRecord(block, objects, record, (uint)flags);
+                    PlayDefaultRecord(block, objects, record, (uint)objectCount);
                 break;
             default:
-                PlayDefaultRecord(block, objects, record, (uint)flags);
+                PlayDefaultRecord(block, objects, record, (uint)objectCount);
                 break;
         }
 
