@@ -12,8 +12,8 @@ using NativeRecords;
 internal partial class Module1
 {
 	/// <summary>
-	/// Allocation happens only when ShouldAllocateNativeBuffer() returns true. The method still returns 1 either way, so
-	/// callers cannot tell whether the buffer exists.
+	/// Allocation happens only when ShouldAllocateNativeBuffer() returns true. The method still
+	/// returns 1 either way, so callers cannot tell whether the buffer exists.
 	/// </summary>
 	[DebuggerStepThrough]
 	internal unsafe static int InitializeNativeBuffer()

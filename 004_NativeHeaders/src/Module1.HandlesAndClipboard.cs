@@ -1105,13 +1105,13 @@ internal partial class Module1
         *(int*)((nint)vector + 20) = 0;
     }
 
-    internal static unsafe NativeRecords.NativeCounter* PreparePool(NativeRecords.NativeCounter* pool)
+    internal static unsafe NativeRecords.NativeCounter* InitCounter(NativeRecords.NativeCounter* pool)
     {
         return pool;
     }
 
     [SpecialName]
-    internal static unsafe NativeRecords.NativeCounter* AssignPool(NativeRecords.NativeCounter* pool, NativeRecords.NativeCounter* other)
+    internal static unsafe NativeRecords.NativeCounter* AssignCounter(NativeRecords.NativeCounter* pool, NativeRecords.NativeCounter* other)
     {
         return pool;
     }
@@ -1198,13 +1198,13 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe NativeRecords.NativeStamp* PreparePool2(NativeRecords.NativeStamp* pool)
+    internal static unsafe NativeRecords.NativeStamp* InitStamp(NativeRecords.NativeStamp* pool)
     {
         return pool;
     }
 
     [SpecialName]
-    internal static unsafe NativeRecords.NativeStamp* AssignPool2(NativeRecords.NativeStamp* pool, NativeRecords.NativeStamp* other)
+    internal static unsafe NativeRecords.NativeStamp* AssignStamp(NativeRecords.NativeStamp* pool, NativeRecords.NativeStamp* other)
     {
         return pool;
     }

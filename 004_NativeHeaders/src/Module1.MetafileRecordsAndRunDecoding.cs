@@ -504,7 +504,7 @@ internal partial class Module1
         FreeMemory((void*)cursor);
     }
 
-    internal static unsafe NativeRecords.NativePatch* GetPatch(NativeRecords.NativePatch* patch)
+    internal static unsafe NativeRecords.NativePatch* InitPatch(NativeRecords.NativePatch* patch)
     {
         return patch;
     }
@@ -675,7 +675,7 @@ internal partial class Module1
         FreeMemory((void*)scanner);
     }
 
-    internal static unsafe NativeRecords.NativeSpan* GetSpan(NativeRecords.NativeSpan* span)
+    internal static unsafe NativeRecords.NativeSpan* InitSpan(NativeRecords.NativeSpan* span)
     {
         return span;
     }

@@ -183,13 +183,13 @@ namespace NativeRecords
 	internal struct NativeCounter
 	{
 		/// <summary>
-		/// Counter and stamp copies use separate pool routines, so keep each struct paired with its
-		/// own method.
+		/// Counter and stamp copies use separate routines, so keep each struct paired with its own
+		/// method.
 		/// </summary>
 		[SpecialName]
 		public unsafe static void CopyFrom(NativeCounter * target, NativeCounter * source)
 		{
-			Module1.AssignPool(target, source);
+			Module1.AssignCounter(target, source);
 		}
 	}
 
@@ -199,7 +199,7 @@ namespace NativeRecords
 		[SpecialName]
 		public unsafe static void CopyFrom(NativeStamp * target, NativeStamp * source)
 		{
-			Module1.AssignPool2(target, source);
+			Module1.AssignStamp(target, source);
 		}
 	}
 }
