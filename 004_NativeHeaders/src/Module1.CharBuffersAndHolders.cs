@@ -9,7 +9,7 @@ internal static unsafe partial class Module1
     /// </summary>
     internal static void SetFlag512(NativeBlocks.NativeBlock.NativeToken* param)
     {
-        ref int reference = ref *(int*)(void*)param;
+        ref int reference = ref *(int*)param;
         reference |= 512;
     }
 
@@ -33,7 +33,7 @@ internal static unsafe partial class Module1
     /// </summary>
     internal static void ClearFlags772(NativeBlocks.NativeBlock.NativeToken* param)
     {
-        ref int reference = ref *(int*)(void*)param;
+        ref int reference = ref *(int*)param;
         reference &= -772;
     }
 
@@ -42,26 +42,26 @@ internal static unsafe partial class Module1
     /// </summary>
     internal static NativeBlocks.NativeBlock.NativeToken* ResetFlags(NativeBlocks.NativeBlock.NativeToken* param)
     {
-        *(int*)(void*)param = 0;
+        *(int*)param = 0;
         return param;
     }
 
     internal static NativeBlocks.NativeBlock.NativeToken* CopyFlags(NativeBlocks.NativeBlock.NativeToken* param, NativeBlocks.NativeBlock.NativeToken* source)
     {
-        *(int*)(void*)param = *(int*)(void*)source;
+        *(int*)param = *(int*)source;
         return param;
     }
 
     internal static NativeBlocks.NativeBlock.NativeToken* CopyFlagsFromWord(NativeBlocks.NativeBlock.NativeToken* param, uint* source)
     {
-        *(int*)(void*)param = *(int*)(void*)source;
+        *(int*)param = *(int*)source;
         return param;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool HasAnyFlag(NativeBlocks.NativeBlock.NativeToken* param, uint mask)
     {
-        return (*(int*)(void*)param & mask) != 0;
+        return (*(int*)param & mask) != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -123,12 +123,12 @@ internal static unsafe partial class Module1
         switch (*(int*)((nint)block + 4))
         {
         case 1:
-            NativeBlocks.BufferReader* reader = (NativeBlocks.BufferReader*)(void*)block;
+            NativeBlocks.BufferReader* reader = (NativeBlocks.BufferReader*)block;
             CopyBuffer((NativeRecords.Buffer*)((nint)param + 40), GetInnerBlock(reader));
             break;
         case 3:
-            NativeBlocks.AlternateReader* alternateReader = (NativeBlocks.AlternateReader*)(void*)block;
-            *(int*)(void*)param = ReadBufferValue(GetBufferData(GetInnerBlock(alternateReader)));
+            NativeBlocks.AlternateReader* alternateReader = (NativeBlocks.AlternateReader*)block;
+            *(int*)param = ReadBufferValue(GetBufferData(GetInnerBlock(alternateReader)));
             break;
         }
     }
@@ -302,13 +302,13 @@ internal static unsafe partial class Module1
     {
         for (; count != 0; count--, param++)
         {
-            *(ushort*)(void*)param = *(ushort*)(void*)value;
+            *(ushort*)param = *(ushort*)value;
         }
     }
 
     internal static char* GetPointerValue(char** param, NativeRecords.DerefTag tag)
     {
-        return (char*)(*(int*)(void*)param);
+        return (char*)(*(int*)param);
     }
 
     /// <summary>
@@ -316,86 +316,86 @@ internal static unsafe partial class Module1
     /// </summary>
     internal static void SetState1(NativeBlocks.StateWord* param)
     {
-        ref int reference = ref *(int*)(void*)param;
+        ref int reference = ref *(int*)param;
         reference = 1;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsState1(NativeBlocks.StateWord* param)
     {
-        return (*(int*)(void*)param & 1) != 0;
+        return (*(int*)param & 1) != 0;
     }
 
     internal static void SetState2(NativeBlocks.StateWord* param)
     {
-        ref int reference = ref *(int*)(void*)param;
+        ref int reference = ref *(int*)param;
         reference = 2;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsState2(NativeBlocks.StateWord* param)
     {
-        return (*(int*)(void*)param & 2) != 0;
+        return (*(int*)param & 2) != 0;
     }
 
     internal static void SetState4(NativeBlocks.StateWord* param)
     {
-        ref int reference = ref *(int*)(void*)param;
+        ref int reference = ref *(int*)param;
         reference = 4;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsState4(NativeBlocks.StateWord* param)
     {
-        return (*(int*)(void*)param & 4) != 0;
+        return (*(int*)param & 4) != 0;
     }
 
     internal static void SetState8(NativeBlocks.StateWord* param)
     {
-        ref int reference = ref *(int*)(void*)param;
+        ref int reference = ref *(int*)param;
         reference = 8;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsState8(NativeBlocks.StateWord* param)
     {
-        return (*(int*)(void*)param & 8) != 0;
+        return (*(int*)param & 8) != 0;
     }
 
     internal static void SetState16(NativeBlocks.StateWord* param)
     {
-        ref int reference = ref *(int*)(void*)param;
+        ref int reference = ref *(int*)param;
         reference = 16;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsState16(NativeBlocks.StateWord* param)
     {
-        return (*(int*)(void*)param & 0x10) != 0;
+        return (*(int*)param & 0x10) != 0;
     }
 
     internal static void SetState32(NativeBlocks.StateWord* param)
     {
-        ref int reference = ref *(int*)(void*)param;
+        ref int reference = ref *(int*)param;
         reference = 32;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsState32(NativeBlocks.StateWord* param)
     {
-        return (*(int*)(void*)param & 0x20) != 0;
+        return (*(int*)param & 0x20) != 0;
     }
 
     internal static void SetState64(NativeBlocks.StateWord* param)
     {
-        ref int reference = ref *(int*)(void*)param;
+        ref int reference = ref *(int*)param;
         reference = 64;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsState64(NativeBlocks.StateWord* param)
     {
-        return (*(int*)(void*)param & 0x40) != 0;
+        return (*(int*)param & 0x40) != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -407,7 +407,7 @@ internal static unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool HasStateMask(NativeBlocks.StateWord* param, uint mask)
     {
-        return (*(int*)(void*)param & mask) != 0;
+        return (*(int*)param & mask) != 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -435,16 +435,16 @@ internal static unsafe partial class Module1
             // Matching units are walked together, and a shared terminator means the whole key
             // matched. The first differing unit then decides which half survives, so a prefix
             // sorts before any longer key.
-            while (*(ushort*)(void*)ptr2 == *(ushort*)(void*)ptr)
+            while (*(ushort*)ptr2 == *(ushort*)ptr)
             {
-                if (*(ushort*)(void*)ptr2 == 0)
+                if (*(ushort*)ptr2 == 0)
                 {
                     return num2;
                 }
                 ptr2++;
                 ptr++;
             }
-            if (*(ushort*)(void*)ptr2 > *(ushort*)(void*)ptr)
+            if (*(ushort*)ptr2 > *(ushort*)ptr)
             {
                 num = num2;
             }
@@ -521,7 +521,7 @@ internal static unsafe partial class Module1
     /// </summary>
     internal static void DisposeAndReset(NativeBlocks.PairRef* param)
     {
-        ReleaseBufferRef((NativeHandles.BufferRef*)(void*)param, EmptyHandle());
+        ReleaseBufferRef((NativeHandles.BufferRef*)param, EmptyHandle());
         ResetPair(param);
     }
 
@@ -626,17 +626,17 @@ internal static unsafe partial class Module1
 
     internal static void ReleaseHandleOwner(NativeBlocks.HandleOwnerA* param)
     {
-        CloseOwnedHandle((NativeBlocks.HandleOwner*)(void*)param);
+        CloseOwnedHandle((NativeBlocks.HandleOwner*)param);
     }
 
     internal static void ReleaseHandleOwner(NativeBlocks.HandleOwnerB* param)
     {
-        CloseOwnedHandle((NativeBlocks.HandleOwner*)(void*)param);
+        CloseOwnedHandle((NativeBlocks.HandleOwner*)param);
     }
 
     internal static void* GetHandleValue(NativeHandles.Handle* param)
     {
-        return (void*)(*(int*)(void*)param);
+        return (void*)(*(int*)param);
     }
 
     internal static void ReleaseBytePtrs(BytePtrDeleter* param, byte** pointer)
@@ -753,7 +753,7 @@ internal static unsafe partial class Module1
 
     internal static void SetFlag2097152(NativeBlocks.NativeBlock.NativeToken* param)
     {
-        ref int reference = ref *(int*)(void*)param;
+        ref int reference = ref *(int*)param;
         reference |= 2097152;
     }
 
@@ -763,7 +763,7 @@ internal static unsafe partial class Module1
     /// </summary>
     internal static void ClearFlag6291457(NativeBlocks.NativeBlock.NativeToken* param)
     {
-        ref int reference = ref *(int*)(void*)param;
+        ref int reference = ref *(int*)param;
         reference &= -6291457;
     }
 
@@ -842,7 +842,7 @@ internal static unsafe partial class Module1
     /// </summary>
     internal static unsafe HolderDx* ResetDx(HolderDx* param)
     {
-        *(int*)(void*)param = 0;
+        *(int*)param = 0;
         return param;
     }
 
@@ -853,7 +853,7 @@ internal static unsafe partial class Module1
 
     internal static TargetDx* GetDxValue(HolderDx* param)
     {
-        return (TargetDx*)(*(int*)(void*)param);
+        return (TargetDx*)(*(int*)param);
     }
 
     /// <summary>
@@ -864,8 +864,8 @@ internal static unsafe partial class Module1
     internal static TargetDx** TakeDxAddress(HolderDx* param)
     {
         ReleasePointerDx(param);
-        *(int*)(void*)param = 0;
-        return (TargetDx**)(void*)param;
+        *(int*)param = 0;
+        return (TargetDx**)param;
     }
 
     /// <summary>
@@ -874,16 +874,16 @@ internal static unsafe partial class Module1
     /// </summary>
     internal static TargetDx* GetDxOrFail(HolderDx* param)
     {
-        if (*(int*)(void*)param == 0)
+        if (*(int*)param == 0)
         {
             ThrowComError(-2147467261);
         }
-        return (TargetDx*)(*(int*)(void*)param);
+        return (TargetDx*)(*(int*)param);
     }
 
     internal static HolderVz* ResetVz(HolderVz* param)
     {
-        *(int*)(void*)param = 0;
+        *(int*)param = 0;
         return param;
     }
 
@@ -895,13 +895,13 @@ internal static unsafe partial class Module1
     internal static TargetVz** TakeVzAddress(HolderVz* param)
     {
         ReleasePointerVz(param);
-        *(int*)(void*)param = 0;
-        return (TargetVz**)(void*)param;
+        *(int*)param = 0;
+        return (TargetVz**)param;
     }
 
     internal static HolderDz* ResetDz(HolderDz* param)
     {
-        *(int*)(void*)param = 0;
+        *(int*)param = 0;
         return param;
     }
 
@@ -913,22 +913,22 @@ internal static unsafe partial class Module1
     internal static TargetDz** TakeDzAddress(HolderDz* param)
     {
         ReleasePointerDz(param);
-        *(int*)(void*)param = 0;
-        return (TargetDz**)(void*)param;
+        *(int*)param = 0;
+        return (TargetDz**)param;
     }
 
     internal static TargetDz* GetDzOrFail(HolderDz* param)
     {
-        if (*(int*)(void*)param == 0)
+        if (*(int*)param == 0)
         {
             ThrowComError(-2147467261);
         }
-        return (TargetDz*)(*(int*)(void*)param);
+        return (TargetDz*)(*(int*)param);
     }
 
     internal static HolderEa* ResetEa(HolderEa* param)
     {
-        *(int*)(void*)param = 0;
+        *(int*)param = 0;
         return param;
     }
 
@@ -940,22 +940,22 @@ internal static unsafe partial class Module1
     internal static TargetEa** TakeEaAddress(HolderEa* param)
     {
         ReleasePointerEa(param);
-        *(int*)(void*)param = 0;
-        return (TargetEa**)(void*)param;
+        *(int*)param = 0;
+        return (TargetEa**)param;
     }
 
     internal static TargetEa* GetEaOrFail(HolderEa* param)
     {
-        if (*(int*)(void*)param == 0)
+        if (*(int*)param == 0)
         {
             ThrowComError(-2147467261);
         }
-        return (TargetEa*)(*(int*)(void*)param);
+        return (TargetEa*)(*(int*)param);
     }
 
     internal static HolderEc* ResetEc(HolderEc* param)
     {
-        *(int*)(void*)param = 0;
+        *(int*)param = 0;
         return param;
     }
 
@@ -966,28 +966,28 @@ internal static unsafe partial class Module1
 
     internal static TargetEc* GetEcValue(HolderEc* param)
     {
-        return (TargetEc*)(*(int*)(void*)param);
+        return (TargetEc*)(*(int*)param);
     }
 
     internal static TargetEc** TakeEcAddress(HolderEc* param)
     {
         ReleasePointerEc(param);
-        *(int*)(void*)param = 0;
-        return (TargetEc**)(void*)param;
+        *(int*)param = 0;
+        return (TargetEc**)param;
     }
 
     internal static TargetEc* GetEcOrFail(HolderEc* param)
     {
-        if (*(int*)(void*)param == 0)
+        if (*(int*)param == 0)
         {
             ThrowComError(-2147467261);
         }
-        return (TargetEc*)(*(int*)(void*)param);
+        return (TargetEc*)(*(int*)param);
     }
 
     internal static HolderEe* ResetEe(HolderEe* param)
     {
-        *(int*)(void*)param = 0;
+        *(int*)param = 0;
         return param;
     }
 
@@ -999,22 +999,22 @@ internal static unsafe partial class Module1
     internal static TargetEe** TakeEeAddress(HolderEe* param)
     {
         ReleasePointerEe(param);
-        *(int*)(void*)param = 0;
-        return (TargetEe**)(void*)param;
+        *(int*)param = 0;
+        return (TargetEe**)param;
     }
 
     internal static TargetEe* GetEeOrFail(HolderEe* param)
     {
-        if (*(int*)(void*)param == 0)
+        if (*(int*)param == 0)
         {
             ThrowComError(-2147467261);
         }
-        return (TargetEe*)(*(int*)(void*)param);
+        return (TargetEe*)(*(int*)param);
     }
 
     internal static HolderEg* ResetEg(HolderEg* param)
     {
-        *(int*)(void*)param = 0;
+        *(int*)param = 0;
         return param;
     }
 
@@ -1025,28 +1025,28 @@ internal static unsafe partial class Module1
 
     internal static TargetEg* GetEgValue(HolderEg* param)
     {
-        return (TargetEg*)(*(int*)(void*)param);
+        return (TargetEg*)(*(int*)param);
     }
 
     internal static TargetEg** TakeEgAddress(HolderEg* param)
     {
         ReleasePointerEg(param);
-        *(int*)(void*)param = 0;
-        return (TargetEg**)(void*)param;
+        *(int*)param = 0;
+        return (TargetEg**)param;
     }
 
     internal static TargetEg* GetEgOrFail(HolderEg* param)
     {
-        if (*(int*)(void*)param == 0)
+        if (*(int*)param == 0)
         {
             ThrowComError(-2147467261);
         }
-        return (TargetEg*)(*(int*)(void*)param);
+        return (TargetEg*)(*(int*)param);
     }
 
     internal static HolderEi* ResetEi(HolderEi* param)
     {
-        *(int*)(void*)param = 0;
+        *(int*)param = 0;
         return param;
     }
 
@@ -1058,22 +1058,22 @@ internal static unsafe partial class Module1
     internal static TargetEi** TakeEiAddress(HolderEi* param)
     {
         ReleasePointerEi(param);
-        *(int*)(void*)param = 0;
-        return (TargetEi**)(void*)param;
+        *(int*)param = 0;
+        return (TargetEi**)param;
     }
 
     internal static TargetEi* GetEiOrFail(HolderEi* param)
     {
-        if (*(int*)(void*)param == 0)
+        if (*(int*)param == 0)
         {
             ThrowComError(-2147467261);
         }
-        return (TargetEi*)(*(int*)(void*)param);
+        return (TargetEi*)(*(int*)param);
     }
 
     internal static HolderEk* ResetEk(HolderEk* param)
     {
-        *(int*)(void*)param = 0;
+        *(int*)param = 0;
         return param;
     }
 
@@ -1084,23 +1084,23 @@ internal static unsafe partial class Module1
 
     internal static TargetEk* GetEkValue(HolderEk* param)
     {
-        return (TargetEk*)(*(int*)(void*)param);
+        return (TargetEk*)(*(int*)param);
     }
 
     internal static TargetEk** TakeEkAddress(HolderEk* param)
     {
         ReleasePointerEk(param);
-        *(int*)(void*)param = 0;
-        return (TargetEk**)(void*)param;
+        *(int*)param = 0;
+        return (TargetEk**)param;
     }
 
     internal static TargetEk* GetEkOrFail(HolderEk* param)
     {
-        if (*(int*)(void*)param == 0)
+        if (*(int*)param == 0)
         {
             ThrowComError(-2147467261);
         }
-        return (TargetEk*)(*(int*)(void*)param);
+        return (TargetEk*)(*(int*)param);
     }
 
     /// <summary>
@@ -1109,12 +1109,12 @@ internal static unsafe partial class Module1
     /// </summary>
     internal static TargetEk** CastEkAddress(HolderEk* param)
     {
-        return (TargetEk**)(void*)param;
+        return (TargetEk**)param;
     }
 
     internal static HolderEm* ResetEm(HolderEm* param)
     {
-        *(int*)(void*)param = 0;
+        *(int*)param = 0;
         return param;
     }
 
@@ -1125,28 +1125,28 @@ internal static unsafe partial class Module1
 
     internal static TargetEm* GetEmValue(HolderEm* param)
     {
-        return (TargetEm*)(*(int*)(void*)param);
+        return (TargetEm*)(*(int*)param);
     }
 
     internal static TargetEm** TakeEmAddress(HolderEm* param)
     {
         ReleasePointerEm(param);
-        *(int*)(void*)param = 0;
-        return (TargetEm**)(void*)param;
+        *(int*)param = 0;
+        return (TargetEm**)param;
     }
 
     internal static TargetEm* GetEmOrFail(HolderEm* param)
     {
-        if (*(int*)(void*)param == 0)
+        if (*(int*)param == 0)
         {
             ThrowComError(-2147467261);
         }
-        return (TargetEm*)(*(int*)(void*)param);
+        return (TargetEm*)(*(int*)param);
     }
 
     internal static HolderEo* ResetEo(HolderEo* param)
     {
-        *(int*)(void*)param = 0;
+        *(int*)param = 0;
         return param;
     }
 
@@ -1158,22 +1158,22 @@ internal static unsafe partial class Module1
     internal static TargetEo** TakeEoAddress(HolderEo* param)
     {
         ReleasePointerEo(param);
-        *(int*)(void*)param = 0;
-        return (TargetEo**)(void*)param;
+        *(int*)param = 0;
+        return (TargetEo**)param;
     }
 
     internal static TargetEo* GetEoOrFail(HolderEo* param)
     {
-        if (*(int*)(void*)param == 0)
+        if (*(int*)param == 0)
         {
             ThrowComError(-2147467261);
         }
-        return (TargetEo*)(*(int*)(void*)param);
+        return (TargetEo*)(*(int*)param);
     }
 
     internal static HolderEq* ResetEq(HolderEq* param)
     {
-        *(int*)(void*)param = 0;
+        *(int*)param = 0;
         return param;
     }
 
@@ -1185,22 +1185,22 @@ internal static unsafe partial class Module1
     internal static TargetEq** TakeEqAddress(HolderEq* param)
     {
         ReleasePointerEq(param);
-        *(int*)(void*)param = 0;
-        return (TargetEq**)(void*)param;
+        *(int*)param = 0;
+        return (TargetEq**)param;
     }
 
     internal static TargetEq* GetEqOrFail(HolderEq* param)
     {
-        if (*(int*)(void*)param == 0)
+        if (*(int*)param == 0)
         {
             ThrowComError(-2147467261);
         }
-        return (TargetEq*)(*(int*)(void*)param);
+        return (TargetEq*)(*(int*)param);
     }
 
     internal static HolderEs* ResetEs(HolderEs* param)
     {
-        *(int*)(void*)param = 0;
+        *(int*)param = 0;
         return param;
     }
 
@@ -1211,23 +1211,23 @@ internal static unsafe partial class Module1
 
     internal static TargetEs* GetEsValue(HolderEs* param)
     {
-        return (TargetEs*)(*(int*)(void*)param);
+        return (TargetEs*)(*(int*)param);
     }
 
     internal static TargetEs** TakeEsAddress(HolderEs* param)
     {
         ReleasePointerEs(param);
-        *(int*)(void*)param = 0;
-        return (TargetEs**)(void*)param;
+        *(int*)param = 0;
+        return (TargetEs**)param;
     }
 
     internal static TargetEs* GetEsOrFail(HolderEs* param)
     {
-        if (*(int*)(void*)param == 0)
+        if (*(int*)param == 0)
         {
             ThrowComError(-2147467261);
         }
-        return (TargetEs*)(*(int*)(void*)param);
+        return (TargetEs*)(*(int*)param);
     }
 
     internal static void ReleaseBytes(ByteDeleter* param, byte* pointer)
