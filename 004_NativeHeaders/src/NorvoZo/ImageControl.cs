@@ -10,40 +10,34 @@ namespace NorvoZo;
 /// </summary>
 public class ImageControl
 {
-	public unsafe static LockTarget* CreateControl(LockTarget* hWndParent, uint uiId, ExtraInfo* lprWnd, ឱ* lpExParams)
+	public unsafe static LockTarget* CreateControl(LockTarget* hWndParent, uint uiId, ExtraInfo* lprWnd, ExtraCreateParams* lpExParams)
 	{
-		LockTarget* value = Module1.ᜀ(hWndParent, uiId, lprWnd, lpExParams);
-		return value;
+		return Module1.CreateControl(hWndParent, uiId, lprWnd, lpExParams);
 	}
 
 	public static int FreeAllLibraries()
 	{
-		int value = Module1.GetVersionOne();
-		return value;
+		return Module1.FreeAllLibraries();
 	}
 
 	public static int GetErrorCode()
 	{
-		int value = Module1.ReadStatusCode();
-		return value;
+		return Module1.ReadStatusCode();
 	}
 
 	public static int GetVersion()
 	{
-		int value = Module1.GetDefaultSize();
-		return value;
+		return Module1.GetVersion();
 	}
 
 	public unsafe static void* GetImportFilters()
 	{
-		void* value = Module1.ul();
-		return value;
+		return Module1.GetImportFilters();
 	}
 
 	public unsafe static void* GetExportFilters()
 	{
-		void* value = Module1.xg();
-		return value;
+		return Module1.GetExportFilters();
 	}
 
 	/// <summary>
@@ -52,14 +46,12 @@ public class ImageControl
 	/// </summary>
 	public unsafe static ushort GetAvailableClipboardFormats(ushort wKindOfClipboard, ushort* arFormats, ushort wArraySize)
 	{
-		ushort value = Module1.ᜀ(wKindOfClipboard, arFormats, wArraySize);
-		return value;
+		return Module1.GetAvailableClipboardFormats(wKindOfClipboard, arFormats, wArraySize);
 	}
 
 	public static int CanPaste(ushort wKindOfClipboard)
 	{
-		int value = Module1.ᜀ(wKindOfClipboard);
-		return value;
+		return Module1.CanPaste(wKindOfClipboard);
 	}
 
 	/// <summary>
@@ -67,6 +59,6 @@ public class ImageControl
 	/// </summary>
 	public static void ClearInternalClipboard()
 	{
-		Module1.ActivateDefault();
+		Module1.ClearInternalClipboard();
 	}
 }

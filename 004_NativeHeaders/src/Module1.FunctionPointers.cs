@@ -12,17 +12,16 @@ using NativeRecords;
 internal partial class Module1
 {
 	/// <summary>
-	/// Allocation happens only when ut() returns true. The method still returns 1 either way, so
-	/// callers cannot tell whether the buffer exists.
+	/// Allocation happens only when ShouldAllocateNativeBuffer() returns true. The method still
+	/// returns 1 either way, so callers cannot tell whether the buffer exists.
 	/// </summary>
 	[DebuggerStepThrough]
 	internal unsafe static int InitializeNativeBuffer()
 	{
-		bool expected = true;
-		if (ut() == expected)
+		if (ShouldAllocateNativeBuffer())
 		{
 			IntPtr ptr = Marshal.AllocHGlobal(128);
-			AllocatedBuffer = (delegate*<void> *) rr(ptr.ToPointer());
+			AllocatedBuffer = (delegate*<void> *) EncodePointer(ptr.ToPointer());
 			// Both fields start at the same address.
 			BufferAlias = AllocatedBuffer;
 			BufferSize = 32u;
@@ -33,7 +32,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static ModuleHandle GetInteropModuleHandle()
 	{
-		return typeof(ᜌ.ᢏ).Module.ModuleHandle;
+		return typeof(InteropModule.ModuleAnchor).Module.ModuleHandle;
 	}
 
 	[DebuggerStepThrough]
@@ -43,7 +42,7 @@ internal partial class Module1
 		RuntimeMethodHandle methodHandle;
 		ModuleHandle moduleHandle = GetInteropModuleHandle();
 		// The pointer value is read as a metadata token and resolved inside the module that holds
-		// ᜌ.ᢏ.
+		// InteropModule.ModuleAnchor.
 		methodHandle = moduleHandle.ResolveMethodHandle((int)method);
 		functionPointer = methodHandle.GetFunctionPointer();
 		return (delegate*<void*>) functionPointer.ToPointer();

@@ -46,46 +46,32 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsBlockValid(void* block, uint size)
     {
-        bool result;
-        bool flag = CheckBlock(block, size);
-        result = flag;
-        return result;
+        return CheckBlock(block, size);
     }
 
     internal static unsafe void* AllocateRegion(uint size, uint flags)
     {
-        void* result;
-        void* ptr = AllocateRegionCore(size, flags);
-        result = ptr;
-        return result;
+        return AllocateRegionCore(size, flags);
     }
 
     internal static unsafe void* FreeHandle(void* handle)
     {
-        void* result;
-        void* ptr = FreeHandleCore(handle);
-        result = ptr;
-        return result;
+        return FreeHandleCore(handle);
     }
 
     internal static unsafe void* OpenHandle(void* handle)
     {
-        void* result;
-        void* ptr = OpenHandleCore(handle);
-        result = ptr;
-        return result;
+        return OpenHandleCore(handle);
     }
 
     internal static unsafe int GetHandleSize(void* handle)
     {
-        int result = GetHandleSizeCore(handle);
-        return result;
+        return GetHandleSizeCore(handle);
     }
 
     internal static unsafe uint GetHandleFlags(void* handle)
     {
-        uint result = GetHandleFlagsCore(handle);
-        return result;
+        return GetHandleFlagsCore(handle);
     }
 
     internal static void ClearErrors()
@@ -226,7 +212,7 @@ internal partial class Module1
         return result2;
     }
 
-    internal static unsafe void InitializeTimer(NativeBlocks.ContextNode* node, ByteStream* stream)
+    internal static unsafe void AttachStream(NativeBlocks.ContextNode* node, ByteStream* stream)
     {
         AssignHead((NativePointers.HeadPointerHolder*)node, NullHeadPointer());
         SetPointer((NativePointers.ChildHandle*)((nint)node + 4), stream);
@@ -302,8 +288,7 @@ internal partial class Module1
     internal static unsafe bool IsFlagSet(NativeBlocks.NativeBlock.NativeToken* token)
     {
         // 8232 is 8 | 32 | 8192, which covers flags A and C plus bit 32.
-        bool result = HasAnyFlag(token, 8232u);
-        return result;
+        return HasAnyFlag(token, 8232u);
     }
 
     internal static unsafe NativeBlocks.NativeBlock.NativeToken* MergeFlagsPtr(NativeBlocks.NativeBlock.NativeToken* token, uint* flags)
@@ -329,8 +314,8 @@ internal partial class Module1
         bool result = false;
         if (TryLoadStream(block, (ByteStream*)source))
         {
-            InitializeTimer((NativeBlocks.ContextNode*)((nint)block + 104), ReadBytesFromStart((ByteStream*)source));
-            // Offset 108 is the child handle of the node at 104 that InitializeTimer just filled,
+            AttachStream((NativeBlocks.ContextNode*)((nint)block + 104), ReadBytesFromStart((ByteStream*)source));
+            // Offset 108 is the child handle of the node at 104 that AttachStream just filled,
             // so flag C records whether a stream was loaded.
             result = IsTailNotNull((NativePointers.ChildHandle*)((nint)block + 108));
             SetFlagC((NativeBlocks.NativeBlock.NativeToken*)((nint)block + 488), result);
@@ -341,7 +326,7 @@ internal partial class Module1
         return result2;
     }
 
-    internal static unsafe void UpdateTiming(NativeBlocks.NativeBlock* block)
+    internal static unsafe void UpdateUnitsPerInch(NativeBlocks.NativeBlock* block)
     {
         Block* ptr = null;
         *(int*)((nint)block + 116) = 0;
@@ -422,25 +407,25 @@ internal partial class Module1
         {
             *(int*)((nint)block + 556) = 0;
         }
-        else if (*(int*)((nint)block + 556) != 0 && GetLockCount((uint)(*(int*)((nint)block + 556)), useShared) != 0 && GetHandleLockState((LockTarget*)*(int*)((nint)block + 480), useShared) != 0)
+        else if (*(int*)((nint)block + 556) != 0 && CountLocks((uint)(*(int*)((nint)block + 556)), useShared) != 0 && TryLock((LockTarget*)*(int*)((nint)block + 480), useShared) != 0)
         {
-            // GetHandleLockState in the condition took the lock. Pending work runs before the
-            // captured state is dispatched, and GetActiveCount then releases the lock.
+            // TryLock in the condition took the lock. Pending work runs before the captured state
+            // is dispatched, and TryUnlock then releases the lock.
             ptr = CaptureState(block, useShared);
-            GetPendingCount(useShared);
+            RunPending(useShared);
             if (ptr != null)
             {
                 DispatchState((uint)(*(int*)((nint)block + 556)), ptr, useShared);
             }
 
-            GetActiveCount(useShared);
+            TryUnlock(useShared);
         }
         else
         {
             *(int*)((nint)block + 556) = 0;
             // If the lock could not be taken or nothing is queued, the id is cleared and the queue
-            // is given another chance through SetActive.
-            SetActive(useShared);
+            // is given another chance through ProcessPendingLock.
+            ProcessPendingLock(useShared);
         }
     }
 
@@ -515,7 +500,7 @@ internal partial class Module1
         SetSlot(slot, 0u, null);
     }
 
-    internal static unsafe LockTarget* GetLockableValue(NativeSync.LockableHandle* lockable)
+    internal static unsafe LockTarget* GetLockTarget(NativeSync.LockableHandle* lockable)
     {
         LockTarget* result = (LockTarget*)*(int*)((nint)lockable + 28);
         return result;
@@ -614,7 +599,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void ShutdownCurrent()
+    internal static unsafe void ShutdownSharedLock()
     {
         NativeSync.LockableHandle* ptr = sharedLock;
         // sharedLock is cleared before teardown, so callers using the shared path see null and
@@ -624,14 +609,14 @@ internal partial class Module1
         {
             ResetLockable(ptr);
             NativeSync.LockableHandle* ptr2 = ptr;
-            void* ptr3 = ((ptr2 == null) ? null : GetLockedHandle(ptr2, 1u));
+            void* ptr3 = ((ptr2 == null) ? null : DeleteLockable(ptr2, 1u));
         }
     }
 
     /// <summary>
     /// Always destroys the lock. The memory is freed only when bit 0 of flags is set.
     /// </summary>
-    internal static unsafe void* GetLockedHandle(NativeSync.LockableHandle* lockable, uint flags)
+    internal static unsafe void* DeleteLockable(NativeSync.LockableHandle* lockable, uint flags)
     {
         DestroyLockable(lockable);
         if ((flags & 1u) != 0u)
@@ -643,7 +628,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void SetActive([MarshalAs(UnmanagedType.U1)] bool useShared)
+    internal static unsafe void ProcessPendingLock([MarshalAs(UnmanagedType.U1)] bool useShared)
     {
         if (useShared)
         {
@@ -665,7 +650,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void SetHandleState(LockTarget* target, [MarshalAs(UnmanagedType.U1)] bool useShared)
+    internal static unsafe void SetLockTarget(LockTarget* target, [MarshalAs(UnmanagedType.U1)] bool useShared)
     {
         if (useShared)
         {
@@ -676,15 +661,15 @@ internal partial class Module1
         }
         else if ((nint)target == (nint)GetCurrentTarget(true))
         {
-            SetActive(true);
+            ProcessPendingLock(true);
         }
     }
 
     /// <summary>
-    /// Despite the name, this releases the lock (TryUnlock or UnlockCore). On the shared path it
-    /// returns 0 when there is no shared lock.
+    /// Releases the lock (TryUnlock or UnlockCore). On the shared path it returns 0 when there is
+    /// no shared lock.
     /// </summary>
-    internal static unsafe int GetActiveCount([MarshalAs(UnmanagedType.U1)] bool useShared)
+    internal static unsafe int TryUnlock([MarshalAs(UnmanagedType.U1)] bool useShared)
     {
         int result;
         if (useShared)
@@ -710,10 +695,9 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Runs queued work, not just a count. On the shared path it returns 0 when there is no shared
-    /// lock.
+    /// Runs queued work. On the shared path it returns 0 when there is no shared lock.
     /// </summary>
-    internal static unsafe int GetPendingCount([MarshalAs(UnmanagedType.U1)] bool useShared)
+    internal static unsafe int RunPending([MarshalAs(UnmanagedType.U1)] bool useShared)
     {
         int result;
         if (useShared)
@@ -738,7 +722,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe uint GetStateValue(uint id, [MarshalAs(UnmanagedType.U1)] bool useShared)
+    internal static unsafe uint GetLockValue(uint id, [MarshalAs(UnmanagedType.U1)] bool useShared)
     {
         uint result;
         if (useShared)
@@ -763,7 +747,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe int GetLockCount(uint id, [MarshalAs(UnmanagedType.U1)] bool useShared)
+    internal static unsafe int CountLocks(uint id, [MarshalAs(UnmanagedType.U1)] bool useShared)
     {
         int result;
         if (useShared)
@@ -792,7 +776,7 @@ internal partial class Module1
     /// Takes the lock for target. Returns 1 on success, and 0 on the shared path when there is no
     /// shared lock.
     /// </summary>
-    internal static unsafe int GetHandleLockState(LockTarget* target, [MarshalAs(UnmanagedType.U1)] bool useShared)
+    internal static unsafe int TryLock(LockTarget* target, [MarshalAs(UnmanagedType.U1)] bool useShared)
     {
         int result;
         if (useShared)
@@ -817,9 +801,9 @@ internal partial class Module1
         return result;
     }
 
-    internal static void ActivateDefault()
+    internal static void ClearInternalClipboard()
     {
-        SetActive(true);
+        ProcessPendingLock(true);
     }
 
     internal static unsafe NativePointers.ChildHandle* SetPointer(NativePointers.ChildHandle* handle, ByteStream* stream)
@@ -1013,8 +997,7 @@ internal partial class Module1
 
     internal static unsafe uint* GetArrayListData(NativeRecords.ArrayList* list)
     {
-        uint* result = GetCursor2Data((NativeRecords.Cursor2*)list);
-        return result;
+        return GetCursor2Data((NativeRecords.Cursor2*)list);
     }
 
     internal static unsafe NativeRecords.ArrayList* PrepareArrayList(NativeRecords.ArrayList* list)
@@ -1122,13 +1105,13 @@ internal partial class Module1
         *(int*)((nint)vector + 20) = 0;
     }
 
-    internal static unsafe NativeRecords.NativeCounter* PreparePool(NativeRecords.NativeCounter* pool)
+    internal static unsafe NativeRecords.NativeCounter* InitCounter(NativeRecords.NativeCounter* pool)
     {
         return pool;
     }
 
     [SpecialName]
-    internal static unsafe NativeRecords.NativeCounter* AssignPool(NativeRecords.NativeCounter* pool, NativeRecords.NativeCounter* other)
+    internal static unsafe NativeRecords.NativeCounter* AssignCounter(NativeRecords.NativeCounter* pool, NativeRecords.NativeCounter* other)
     {
         return pool;
     }
@@ -1215,13 +1198,13 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe NativeRecords.NativeStamp* PreparePool2(NativeRecords.NativeStamp* pool)
+    internal static unsafe NativeRecords.NativeStamp* InitStamp(NativeRecords.NativeStamp* pool)
     {
         return pool;
     }
 
     [SpecialName]
-    internal static unsafe NativeRecords.NativeStamp* AssignPool2(NativeRecords.NativeStamp* pool, NativeRecords.NativeStamp* other)
+    internal static unsafe NativeRecords.NativeStamp* AssignStamp(NativeRecords.NativeStamp* pool, NativeRecords.NativeStamp* other)
     {
         return pool;
     }

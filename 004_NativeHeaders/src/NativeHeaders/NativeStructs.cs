@@ -43,7 +43,7 @@ namespace NativeBlocks
 			[SpecialName]
 			public unsafe static void CopyFrom(NativeToken * target, NativeToken * source)
 			{
-				Module1.ᜀ(target, source);
+				Module1.CopyValue(target, source);
 			}
 		}
 	}
@@ -61,7 +61,7 @@ namespace NativeRecords
 		[SpecialName]
 		public unsafe static void CopyFrom(NativeAnchor * target, NativeAnchor * source)
 		{
-			Module1.ᜀ(target, source);
+			Module1.CopyValue(target, source);
 		}
 	}
 
@@ -71,7 +71,7 @@ namespace NativeRecords
 		[SpecialName]
 		public unsafe static void CopyFrom(NativeCursor * target, NativeCursor * source)
 		{
-			Module1.ᜀ(target, source);
+			Module1.CopyValue(target, source);
 		}
 	}
 
@@ -81,7 +81,7 @@ namespace NativeRecords
 		[SpecialName]
 		public unsafe static void CopyFrom(NativeSlot * target, NativeSlot * source)
 		{
-			Module1.ᜀ(target, source);
+			Module1.CopyValue(target, source);
 		}
 	}
 
@@ -91,7 +91,7 @@ namespace NativeRecords
 		[SpecialName]
 		public unsafe static void CopyFrom(NativeMarker * target, NativeMarker * source)
 		{
-			Module1.ᜀ(target, source);
+			Module1.CopyValue(target, source);
 		}
 	}
 
@@ -101,7 +101,7 @@ namespace NativeRecords
 		[SpecialName]
 		public unsafe static void CopyFrom(NativeLink * target, NativeLink * source)
 		{
-			Module1.ᜀ(target, source);
+			Module1.CopyValue(target, source);
 		}
 	}
 
@@ -111,7 +111,7 @@ namespace NativeRecords
 		[SpecialName]
 		public unsafe static void CopyFrom(NativeRegion * target, NativeRegion * source)
 		{
-			Module1.ᜀ(target, source);
+			Module1.CopyValue(target, source);
 		}
 	}
 
@@ -119,13 +119,13 @@ namespace NativeRecords
 	internal struct NativeFrame
 	{
 		/// <summary>
-		/// This routes to SetDc rather than the shared routine, so its copy is not interchangeable
-		/// with the others.
+		/// This routes to AssignFrame rather than the shared CopyValue, so its copy is not
+		/// interchangeable with the others.
 		/// </summary>
 		[SpecialName]
 		public unsafe static void CopyFrom(NativeFrame * target, NativeFrame * source)
 		{
-			Module1.SetDc(target, source);
+			Module1.AssignFrame(target, source);
 		}
 	}
 
@@ -135,7 +135,7 @@ namespace NativeRecords
 		[SpecialName]
 		public unsafe static void CopyFrom(NativeGlyph * target, NativeGlyph * source)
 		{
-			Module1.SetDd(target, source);
+			Module1.AssignGlyph(target, source);
 		}
 	}
 
@@ -145,7 +145,7 @@ namespace NativeRecords
 		[SpecialName]
 		public unsafe static void CopyFrom(NativeCell * target, NativeCell * source)
 		{
-			Module1.SetDe(target, source);
+			Module1.AssignCell(target, source);
 		}
 	}
 
@@ -155,7 +155,7 @@ namespace NativeRecords
 		[SpecialName]
 		public unsafe static void CopyFrom(NativeTrack * target, NativeTrack * source)
 		{
-			Module1.SetEu(target, source);
+			Module1.AssignTrack(target, source);
 		}
 	}
 
@@ -165,7 +165,7 @@ namespace NativeRecords
 		[SpecialName]
 		public unsafe static void CopyFrom(NativePatch * target, NativePatch * source)
 		{
-			Module1.ᜀ(target, source);
+			Module1.CopyValue(target, source);
 		}
 	}
 
@@ -175,7 +175,7 @@ namespace NativeRecords
 		[SpecialName]
 		public unsafe static void CopyFrom(NativeSpan * target, NativeSpan * source)
 		{
-			Module1.ᜀ(target, source);
+			Module1.CopyValue(target, source);
 		}
 	}
 
@@ -183,13 +183,13 @@ namespace NativeRecords
 	internal struct NativeCounter
 	{
 		/// <summary>
-		/// Counter and stamp copies use separate pool routines, so keep each struct paired with its
-		/// own method.
+		/// Counter and stamp copies use separate routines, so keep each struct paired with its own
+		/// method.
 		/// </summary>
 		[SpecialName]
 		public unsafe static void CopyFrom(NativeCounter * target, NativeCounter * source)
 		{
-			Module1.AssignPool(target, source);
+			Module1.AssignCounter(target, source);
 		}
 	}
 
@@ -199,7 +199,7 @@ namespace NativeRecords
 		[SpecialName]
 		public unsafe static void CopyFrom(NativeStamp * target, NativeStamp * source)
 		{
-			Module1.AssignPool2(target, source);
+			Module1.AssignStamp(target, source);
 		}
 	}
 }

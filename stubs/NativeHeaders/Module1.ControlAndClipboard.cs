@@ -35,7 +35,7 @@ internal static unsafe partial class Module1
     /// Creates a child control of the window hWndParent over the rectangle lprWnd and returns its
     /// handle, or null when hWndParent is not a window.
     /// </summary>
-    internal static LockTarget* ᜀ(LockTarget* hWndParent, uint uiId, ExtraInfo* lprWnd, ឱ* lpExParams)
+    internal static LockTarget* CreateControl(LockTarget* hWndParent, uint uiId, ExtraInfo* lprWnd, ExtraCreateParams* lpExParams)
     {
         Control parent = Control.FromHandle((IntPtr)hWndParent);
         if (parent == null)
@@ -56,12 +56,12 @@ internal static unsafe partial class Module1
     /// at most wArraySize of them, and returns how many it wrote. Kind 0 is the system clipboard,
     /// any other kind the component's own.
     /// </summary>
-    internal static ushort ᜀ(ushort wKindOfClipboard, ushort* arFormats, ushort wArraySize)
+    internal static ushort GetAvailableClipboardFormats(ushort wKindOfClipboard, ushort* arFormats, ushort wArraySize)
     {
         ushort count = 0;
         foreach (uint format in PasteFormats)
         {
-            if (count < wArraySize && GetLockCount(format, wKindOfClipboard != 0) != 0)
+            if (count < wArraySize && CountLocks(format, wKindOfClipboard != 0) != 0)
             {
                 arFormats[count++] = (ushort)format;
             }
@@ -70,17 +70,17 @@ internal static unsafe partial class Module1
         return count;
     }
 
-    internal static int ᜀ(ushort wKindOfClipboard)
+    internal static int CanPaste(ushort wKindOfClipboard)
     {
         ushort* formats = stackalloc ushort[PasteFormats.Length];
-        return ᜀ(wKindOfClipboard, formats, (ushort)PasteFormats.Length) != 0 ? 1 : 0;
+        return GetAvailableClipboardFormats(wKindOfClipboard, formats, (ushort)PasteFormats.Length) != 0 ? 1 : 0;
     }
 
     /// <summary>
     /// The import filters: "description|patterns" pairs joined by '|' (a file dialog's Filter), one
     /// pair for each image format this machine can read.
     /// </summary>
-    internal static void* ul()
+    internal static void* GetImportFilters()
     {
         return FilterList(ref importFilters, ImageCodecInfo.GetImageDecoders());
     }
@@ -88,7 +88,7 @@ internal static unsafe partial class Module1
     /// <summary>
     /// The export filters, in the same form, for each image format this machine can write.
     /// </summary>
-    internal static void* xg()
+    internal static void* GetExportFilters()
     {
         return FilterList(ref exportFilters, ImageCodecInfo.GetImageEncoders());
     }
@@ -116,24 +116,25 @@ internal static unsafe partial class Module1
         return target;
     }
 
-    internal static NativeBlock.NativeToken* ᜀ(NativeBlock.NativeToken* target, NativeBlock.NativeToken* source)
+    internal static NativeBlock.NativeToken* CopyValue(NativeBlock.NativeToken* target, NativeBlock.NativeToken* source)
     {
         *(int*)target = *(int*)source;
         return target;
     }
 
     // The remaining native classes have no fields, so there is nothing to copy.
-    internal static NativeAnchor* ᜀ(NativeAnchor* target, NativeAnchor* source) => target;
-    internal static NativeCursor* ᜀ(NativeCursor* target, NativeCursor* source) => target;
-    internal static NativeSlot* ᜀ(NativeSlot* target, NativeSlot* source) => target;
-    internal static NativeMarker* ᜀ(NativeMarker* target, NativeMarker* source) => target;
-    internal static NativeLink* ᜀ(NativeLink* target, NativeLink* source) => target;
-    internal static NativeRegion* ᜀ(NativeRegion* target, NativeRegion* source) => target;
-    internal static NativePatch* ᜀ(NativePatch* target, NativePatch* source) => target;
-    internal static NativeSpan* ᜀ(NativeSpan* target, NativeSpan* source) => target;
+    internal static NativeAnchor* CopyValue(NativeAnchor* target, NativeAnchor* source) => target;
+    internal static NativeCursor* CopyValue(NativeCursor* target, NativeCursor* source) => target;
+    internal static NativeSlot* CopyValue(NativeSlot* target, NativeSlot* source) => target;
+    internal static NativeMarker* CopyValue(NativeMarker* target, NativeMarker* source) => target;
+    internal static NativeLink* CopyValue(NativeLink* target, NativeLink* source) => target;
+    internal static NativeRegion* CopyValue(NativeRegion* target, NativeRegion* source) => target;
+    internal static NativePatch* CopyValue(NativePatch* target, NativePatch* source) => target;
+    internal static NativeSpan* CopyValue(NativeSpan* target, NativeSpan* source) => target;
 
-    internal static bool ut() => true;
-    internal static void* rr(void* pointer) => pointer;
+    internal static bool ShouldAllocateNativeBuffer() => true;
+    // The stand-in stores the buffer pointer unencoded.
+    internal static void* EncodePointer(void* pointer) => pointer;
 
     internal static uint GetLastErrorCode() => lastErrorCode;
     internal static void SetLastErrorCode(uint code, int unused) => lastErrorCode = code;
